@@ -1,0 +1,27 @@
+using System.Runtime.InteropServices;
+
+namespace CyviRelAPI
+{
+	/// <summary>
+	/// Numbering skips 4: Floating is 3 and Date is 5, so values must not be assumed to be
+	/// contiguous.
+	/// </summary>
+	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFDataType")]
+	public enum MFDataType
+	{
+		MFDatatypeUninitialized,
+		MFDatatypeText,
+		MFDatatypeInteger,
+		MFDatatypeFloating,
+		MFDatatypeDate = 5,
+		MFDatatypeTime,
+		MFDatatypeTimestamp,
+		MFDatatypeBoolean,
+		MFDatatypeLookup,
+		MFDatatypeMultiSelectLookup,
+		MFDatatypeInteger64,
+		MFDatatypeFILETIME,
+		MFDatatypeMultiLineText,
+		MFDatatypeACL
+	}
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+namespace CyviRelAPI
+{
+	/// <summary>
+	/// Bit flags that can be combined with OR, for example AllWords | LookInMetaData.
+	/// </summary>
+	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFFullTextSearchFlags")]
+	public enum MFFullTextSearchFlags
+	{
+		MFFullTextSearchFlagsNone = 0,
+		MFFullTextSearchFlagsStemming = 4,
+		MFFullTextSearchFlagsTypeAllWords = 131072,
+		MFFullTextSearchFlagsTypeAnyWords = 262144,
+		MFFullTextSearchFlagsLookInMetaData = 268435456,
+		MFFullTextSearchFlagsLookInFileData = 536870912
+	}
+}
