@@ -10,7 +10,7 @@ namespace CyviRelAPI
 	[ComImport]
 	[Guid("F0D823D2-CD4B-4E57-BB57-E93DD4608179")]
 	[TypeIdentifier]
-	public interface IVaultObjectPropertyOperations
+	public partial interface IVaultObjectPropertyOperations
 	{
 		[DispId(1)]
 		[return: MarshalAs(UnmanagedType.Interface)]

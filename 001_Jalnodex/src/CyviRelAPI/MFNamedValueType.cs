@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 namespace CyviRelAPI
 {
 	/// <summary>
-	/// Numbering starts at 3, running up to PrivateUserDefinedValue = 9.
+	/// Numbering starts at 3, running up to UserDefinedCommonValue = 10.
 	/// </summary>
 	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFNamedValueType")]
 	public enum MFNamedValueType
@@ -14,6 +14,7 @@ namespace CyviRelAPI
 		MFFolderConfiguration,
 		MFAdminConfiguration,
 		MFSystemAdminConfiguration,
-		MFPrivateUserDefinedValue
+		MFPrivateUserDefinedValue,
+		MFUserDefinedCommonValue
 	}
 }

@@ -2,10 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace CyviRelAPI;
 
-[ComImport()]
-[Guid("F0D823D2-CD4B-4E57-BB57-E93DD4608179")]
-[TypeIdentifier]
-public interface IVaultObjectPropertyOperations
+public partial interface IVaultObjectPropertyOperations
 {
     /// <summary>
     /// UpdateFromServer defaults to false, so values may come without a fresh fetch from the

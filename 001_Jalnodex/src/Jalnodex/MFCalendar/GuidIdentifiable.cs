@@ -10,5 +10,6 @@ namespace Jalnodex.MFCalendar
     public interface GuidIdentifiable
     {
         string Guid { get; set; }
+        void GenerateNewGuids();
     }
 }
