@@ -10,7 +10,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("A251A69B-ABD2-468B-947B-3ED9FC15F6C7")]
-	[TypeIdentifier]
 	public interface IObjectType
 	{
 		[DispId(1)]

@@ -9,7 +9,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("5A9E8A39-1EA3-4EE4-A8BB-CFB59B655CD0")]
-	[TypeIdentifier]
 	public interface IObjectWindowResult
 	{
 		/// <summary>

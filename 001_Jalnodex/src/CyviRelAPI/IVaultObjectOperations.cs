@@ -10,7 +10,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("93D011B5-2F65-4FDB-AD0A-08CD1EB5B5CF")]
-	[TypeIdentifier]
 	public interface IVaultObjectOperations
 	{
 		/// <summary>

@@ -9,7 +9,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("F0D823D2-CD4B-4E57-BB57-E93DD4608179")]
-	[TypeIdentifier]
 	public partial interface IVaultObjectPropertyOperations
 	{
 		[DispId(1)]

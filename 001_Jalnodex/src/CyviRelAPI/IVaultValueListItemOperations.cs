@@ -9,7 +9,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("6C9F341F-8CC4-478E-BFA8-8A0F8F39B81E")]
-	[TypeIdentifier]
 	public interface IVaultValueListItemOperations
 	{
 		/// <summary>

@@ -9,7 +9,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("9215DD87-79CC-46DE-B003-AF7F605ABCF5")]
-	[TypeIdentifier]
 	public interface IVaultViewOperations
 	{
 		/// <summary>

@@ -9,7 +9,6 @@ namespace CyviRelAPI
 	/// </summary>
 	[ComImport]
 	[Guid("8BBCC1E5-2F45-4738-84DD-DE82690411FC")]
-	[TypeIdentifier]
 	public interface IVaultWorkflowOperations
 	{
 		/// <summary>

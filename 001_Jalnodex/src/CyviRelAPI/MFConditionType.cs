@@ -5,7 +5,6 @@ namespace CyviRelAPI
 	/// <summary>
 	/// Values count up from Equal = 1, so NotEqual = 2 and so on up to 17.
 	/// </summary>
-	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFConditionType")]
 	public enum MFConditionType
 	{
 		/// <summary>

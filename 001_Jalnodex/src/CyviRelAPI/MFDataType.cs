@@ -6,7 +6,6 @@ namespace CyviRelAPI
 	/// Numbering skips 4: Floating is 3 and Date is 5, so values must not be assumed to be
 	/// contiguous.
 	/// </summary>
-	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFDataType")]
 	public enum MFDataType
 	{
 		MFDatatypeUninitialized,

@@ -5,7 +5,6 @@ namespace CyviRelAPI
 	/// <summary>
 	/// Bit flags that can be combined with OR, for example AllWords | LookInMetaData.
 	/// </summary>
-	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFFullTextSearchFlags")]
 	public enum MFFullTextSearchFlags
 	{
 		MFFullTextSearchFlagsNone = 0,

@@ -6,7 +6,6 @@ namespace CyviRelAPI
 	/// Bit flags; the lower ones are 1, 2 and 4, and the higher ones skip values, such as 16, 64
 	/// and 128.
 	/// </summary>
-	[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFSearchFlags")]
 	public enum MFSearchFlags
 	{
 		MFSearchFlagNone,

@@ -4,11 +4,10 @@ using System;
 namespace CyviRelAPI
 {
     /// <summary>
-    /// These are COM interop declarations. TypeIdentifier marks them as embedded types that are
-    /// matched to the real interface by Guid, so the Guid must not change.
+    /// These are COM interop declarations, matched to the real interface by Guid, so the Guid must
+    /// not change.
     /// </summary>
     [System.Runtime.InteropServices.Guid("D7844D41-C94B-4F16-9441-2FB55F308446")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.ComImport]
     public interface INamedValues
     {
@@ -50,7 +49,6 @@ namespace CyviRelAPI
     /// The DispIds must match the COM type library. Renumbering them would call the wrong member.
     /// </summary>
     [System.Runtime.InteropServices.Guid("FEC85652-DF3E-40D6-9B97-386EF85B1EF9")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.ComImport]
     public interface IObjectClass
     {
@@ -124,7 +122,6 @@ namespace CyviRelAPI
     /// called through it.
     /// </summary>
     [System.Runtime.InteropServices.Guid("5CD4A113-A9D3-4F14-B765-2A25F6006A75")]
-    [System.Runtime.InteropServices.TypeIdentifier]
     [System.Runtime.InteropServices.ComImport]
     public interface IMFilesClientApplication
     {

@@ -3,12 +3,11 @@ using System.Runtime.InteropServices;
 namespace CyviRelAPI;
 
 /// <summary>
-/// Local COM interop type for the server application object; the Guid and TypeIdentifier must match
-/// the type library so the runtime treats it as the same interface at run time.
+/// COM interop type for the server application object; the Guid must match the type library so the
+/// runtime treats it as the same interface at run time.
 /// </summary>
 [ComImport()]
 [Guid("DFBFE1F5-A381-466B-93CA-FA7C4C9BC0AB")]
-[TypeIdentifier]
 public interface IMFilesServerApplication
 {
     /// <summary>

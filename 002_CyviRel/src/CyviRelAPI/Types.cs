@@ -5,7 +5,6 @@ namespace CyviRelAPI;
 /// <summary>
 /// Connect returns this, so None, Authenticated and Anonymous tell how the session was set up.
 /// </summary>
-[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFServerConnection")]
 public enum MFServerConnection
 {
     MFServerConnectionNone = 0,
@@ -16,7 +15,6 @@ public enum MFServerConnection
 /// <summary>
 /// Types 2 and 3 need UserName and Password passed to Connect.
 /// </summary>
-[TypeIdentifier("B9C079AA-92DD-4FB4-A0E0-AA3198955B45", "CyviRelAPI.MFAuthType")]
 public enum MFAuthType
 {
     MFAuthTypeUnknown = 0,

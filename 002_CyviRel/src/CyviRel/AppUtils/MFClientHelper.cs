@@ -15,10 +15,8 @@ namespace CyviRel.AppUtils
             {
                 if (_mf == null)
                 {
-                    // Creates the client application through COM by class id; the instance is
-                    // cached and shared by every caller.
-                    Type type = Type.GetTypeFromCLSID(new Guid("40B0BC8B-C6B1-43CD-97F9-0C25DE420075"));
-                    _mf = (CyviRelClientApplication)Activator.CreateInstance(type);
+                    // The instance is cached and shared by every caller.
+                    _mf = new CyviRelClientApplication();
                 }
                 return _mf;
             }
