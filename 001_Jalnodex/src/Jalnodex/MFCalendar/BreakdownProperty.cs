@@ -331,8 +331,7 @@ namespace Jalnodex.MFCalendar
           // kinds share the loop below. -1 appends at the end.
           if (itemValue.Value.DataType == MFDataType.MFDatatypeLookup)
           {
-            itemValueLookups = (Lookups)Activator.CreateInstance(
-              Type.GetTypeFromCLSID(new System.Guid("F523814D-EE7F-4E48-8CA6-73D46B495809")));
+            itemValueLookups = new Lookups();
             itemValueLookups.Add(-1, itemValue.Value.GetValueAsLookup());
           }
           else

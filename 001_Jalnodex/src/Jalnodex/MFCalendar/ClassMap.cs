@@ -320,7 +320,7 @@ namespace Jalnodex.MFCalendar
             get
             {
                 if (_filter == null)
-                    _filter = (SearchConditions)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8140AEAE-9261-4662-96D2-66C6946E6362")));
+                    _filter = new SearchConditions();
                 return _filter;
             }
             set { SetScope(StartDate, EndDate, value); }
@@ -748,7 +748,7 @@ namespace Jalnodex.MFCalendar
                 // stored. The stored value is trimmed.
                 if (value.Trim() != "")
                 {
-                    CyviRelAPI.SearchConditions sc = (SearchConditions)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8140AEAE-9261-4662-96D2-66C6946E6362")));
+                    CyviRelAPI.SearchConditions sc = new SearchConditions();
                     // validate string
                     sc.AppendFromExportedSearchString(value);
                 }
@@ -874,7 +874,7 @@ namespace Jalnodex.MFCalendar
                      string tl = Filter.GetAsExportedSearchString(MFSearchFlags.MFSearchFlagNone);
                      ICollection<MFObjectVersionAndProperties> objectList = new Collection<MFObjectVersionAndProperties>();
 
-                     SearchConditions sc = (SearchConditions)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8140AEAE-9261-4662-96D2-66C6946E6362")));
+                     SearchConditions sc = new SearchConditions();
                      sc.AppendFromExportedSearchString(tl);
                      ObjectSearchResults results = this.Vault.Search(sc);
                      if (results.Count > 0)
@@ -969,6 +969,9 @@ namespace Jalnodex.MFCalendar
             item.BackgroundColorLighter = this.BackgroundColorTop;
             item.BackgroundColor = this.BackgroundColorBottom;
             item.Tag = ov;
+            if (this.UseWorkflowStyleRules)
+                foreach (WorkflowStateStyleRule rule in this.WorkflowStyleRules)
+                    rule.ApplyStyle(item);
 
             // Breakdown properties run in order, and processing stops at the first one that hides
             // the item.
@@ -1046,11 +1049,11 @@ namespace Jalnodex.MFCalendar
         #region Creation and Updating
         public void CreateNewItem()
         {
-            ObjectCreationInfo info = (ObjectCreationInfo)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("BA8496AF-42C5-4CCE-9647-CEF0B43DB9D1")));
+            ObjectCreationInfo info = new ObjectCreationInfo();
             info.SetObjectType(ObjTypeID, true);
 
-            PropertyValues pvals = (PropertyValues)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("703DFE6C-BD7C-41DA-9640-48315A27128E")));
-            PropertyValue pval = (PropertyValue)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8948F788-110F-469B-86FB-9501B9D0784E")));
+            PropertyValues pvals = new PropertyValues();
+            PropertyValue pval = new PropertyValue();
             // Property 100 is set to this map's class, so the new object starts in this class.
             pval.PropertyDef = 100;
             pval.TypedValue.SetValue(MFDataType.MFDatatypeLookup, ClassID);
@@ -1072,7 +1075,7 @@ namespace Jalnodex.MFCalendar
                     edate = this.Calendar.SelectedElementStart.Date;
                 }
 
-                PropertyValue pval2 = (PropertyValue)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8948F788-110F-469B-86FB-9501B9D0784E")));
+                PropertyValue pval2 = new PropertyValue();
                 pval2.PropertyDef = StartDatePropertyDefID;
                 pval2.TypedValue.SetValue(MFDataType.MFDatatypeDate, sdate);
                 pvals.Add(-1, pval2);
@@ -1082,19 +1085,19 @@ namespace Jalnodex.MFCalendar
                 // time-scale slot.
                 if (this.CanBeTimed && this.Calendar.DaysMode != CalendarDaysMode.FullDay && sdate.Hour != 0)
                 {
-                    PropertyValue pval3 = (PropertyValue)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8948F788-110F-469B-86FB-9501B9D0784E")));
+                    PropertyValue pval3 = new PropertyValue();
                     pval3.PropertyDef = StartTimePropertyDefID;
                     pval3.TypedValue.SetValue(MFDataType.MFDatatypeTime, sdate);
                     pvals.Add(-1, pval3);
 
-                    PropertyValue pval4 = (PropertyValue)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8948F788-110F-469B-86FB-9501B9D0784E")));
+                    PropertyValue pval4 = new PropertyValue();
                     pval4.PropertyDef = EndTimePropertyDefID;
                     pval4.TypedValue.SetValue(MFDataType.MFDatatypeTime, edate.AddMinutes((int)this.Calendar.TimeScale));
                     pvals.Add(-1, pval4);
                 }
                 if (this.CanSpanMultipleDays)
                 {
-                    PropertyValue pval5 = (PropertyValue)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8948F788-110F-469B-86FB-9501B9D0784E")));
+                    PropertyValue pval5 = new PropertyValue();
                     pval5.PropertyDef = EndDatePropertyDefID;
                     pval5.TypedValue.SetValue(MFDataType.MFDatatypeDate, edate);
                     pvals.Add(-1, pval5);
@@ -1104,7 +1107,7 @@ namespace Jalnodex.MFCalendar
             ObjectWindowResult owr = this.Vault.ObjectOperations.ShowPrefilledNewObjectWindow(this.Calendar.Handle, MFObjectWindowMode.MFObjectWindowModeInsert, info, pvals, null);
             if (owr.Result == MFObjectWindowResultCode.MFObjectWindowResultCodeOk)
             {
-                this.ReloadItems();
+                this.ReloadItems(true);
             }
         }
         #endregion
@@ -1419,7 +1422,7 @@ namespace Jalnodex.MFCalendar
             // the same loop. An empty single lookup adds no icons.
             if (propDef.DataType == MFDataType.MFDatatypeLookup)
             {
-                lookups = (Lookups)(Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("F523814D-EE7F-4E48-8CA6-73D46B495809"))));
+                lookups = new Lookups();
                 if (!propVal.TypedValue.IsNULL())
                 { 
                     lookups.Add(-1, propVal.TypedValue.GetValueAsLookup()); 
@@ -1528,10 +1531,10 @@ namespace Jalnodex.MFCalendar
             string viewName = null;
             viewName = "Calendar Items: " + View.Name + "." + Name + " " + StartDate.ToString("dd-MMM-yyyy") + " to " + EndDate.ToString("dd-MMM-yyyy");
 
-            CyviRelAPI.View vTmp = (CyviRelAPI.View)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("A807B1C0-7EA2-4AB1-86D9-D626BBE2FFE2")));
+            CyviRelAPI.View vTmp = new CyviRelAPI.View();
             vTmp.Name = viewName;
 
-            SearchCriteria scTmp = (SearchCriteria)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("9CEB55C4-6DF4-45EA-9624-FF96A1CF08F8")));
+            SearchCriteria scTmp = new SearchCriteria();
             scTmp.SearchFlags = MFSearchFlags.MFSearchFlagNone;
             scTmp.ExpandUI = true;
 
@@ -1544,7 +1547,7 @@ namespace Jalnodex.MFCalendar
                 }
                 else
                 {
-                    SearchConditionEx scEx = (SearchConditionEx)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("0C0BCE9E-A2CD-4095-BAA8-675651CCEC87")));
+                    SearchConditionEx scEx = new SearchConditionEx();
                     scEx.SearchCondition = sc;
                     scEx.Enabled = true;
                     scEx.Ignored = false;
@@ -1591,7 +1594,7 @@ namespace Jalnodex.MFCalendar
         {
             try
             {
-                PropertyValues proValues = (PropertyValues)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("703DFE6C-BD7C-41DA-9640-48315A27128E")));
+                PropertyValues proValues = new PropertyValues();
 
                 bool success = true;
 
@@ -1631,7 +1634,7 @@ namespace Jalnodex.MFCalendar
 
         private PropertyValue createProperty(int propDefID, MFDataType dataType, object value)
         {
-            PropertyValue pv = (PropertyValue)(Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("8948F788-110F-469B-86FB-9501B9D0784E"))));
+            PropertyValue pv = new PropertyValue();
             pv.PropertyDef = propDefID;
             pv.Value.SetValue(dataType, value);
             return pv;

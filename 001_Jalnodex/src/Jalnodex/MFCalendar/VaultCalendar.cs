@@ -481,7 +481,7 @@ namespace Jalnodex.MFCalendar
             return Deserialize<T>(SavedStates[key]);
         }
 
-        public void SetStateValue<T>(string key, object obj)
+        public void SetStateValue<T>(string key, T obj)
         {
             var val = Serialize<T>(obj);
             SavedStates[key] = val;

@@ -12,5 +12,37 @@ namespace Jalnodex.MFCalendar.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1001")]
+        public int StartDatePropertyDefID {
+            get {
+                return ((int)(this["StartDatePropertyDefID"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1002")]
+        public int StartTimePropertyDefID {
+            get {
+                return ((int)(this["StartTimePropertyDefID"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1003")]
+        public int EndDatePropertyDefID {
+            get {
+                return ((int)(this["EndDatePropertyDefID"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1004")]
+        public int EndTimePropertyDefID {
+            get {
+                return ((int)(this["EndTimePropertyDefID"]));
+            }
+        }
     }
 }
