@@ -67,7 +67,7 @@ namespace System.Windows.Forms.Calendar
 
         #region Layout
 
-        private int Scale => (int)TimeScale;
+        private int SlotMinutes => (int)TimeScale;
         private int ColumnWidth => Math.Max(1, (Width - TimeWidth) / Math.Max(1, Days.Length));
         private int Weeks => (Days.Length + 6) / 7;
         private Size Cell => new Size(Math.Max(1, Width / 7), Math.Max(1, (Height - HeaderHeight) / Math.Max(1, Weeks)));
@@ -77,12 +77,12 @@ namespace System.Windows.Forms.Calendar
 
         private int GridTop(int topRows) => HeaderHeight + 4 + topRows * RowHeight;
 
-        private float SlotHeight(int gridTop) => Math.Max(8f, (Height - gridTop) / (1440f / Scale));
+        private float SlotHeight(int gridTop) => Math.Max(8f, (Height - gridTop) / (1440f / SlotMinutes));
 
         private int DayIndex(DateTime date) => (int)Math.Floor((date.Date - ViewStart).TotalDays);
 
         /// <summary>Works out every visible item's bounds for the present mode and size.</summary>
-        private void Layout(out int gridTop, out float slot)
+        private void LayoutItems(out int gridTop, out float slot)
         {
             var visible = Items.Where(i => i.EndDate >= ViewStart && i.StartDate < ViewEnd.AddDays(1)).ToList();
             foreach (CalendarItem item in Items) { item.Bounds.Clear(); item.IsOnDayTop = false; }
@@ -128,9 +128,9 @@ namespace System.Windows.Forms.Calendar
                 foreach (CalendarItem item in timed)
                 {
                     int width = ColumnWidth / Math.Max(1, laneEnds.Count);
-                    float y = gridTop + (float)item.StartDate.TimeOfDay.TotalMinutes / Scale * slot;
+                    float y = gridTop + (float)item.StartDate.TimeOfDay.TotalMinutes / SlotMinutes * slot;
                     DateTime end = item.EndDate.Date > item.StartDate.Date ? item.StartDate.Date.AddDays(1) : item.EndDate;
-                    float h = Math.Max(slot, (float)(end - item.StartDate).TotalMinutes / Scale * slot);
+                    float h = Math.Max(slot, (float)(end - item.StartDate).TotalMinutes / SlotMinutes * slot);
                     item.Bounds.Add(new Rectangle(TimeWidth + d * ColumnWidth + lanes[item] * width + 2, (int)y + 1, width - 4, (int)h - 2));
                 }
             }
@@ -146,23 +146,23 @@ namespace System.Windows.Forms.Calendar
                 return index < Days.Length ? Days[index].Date : (DateTime?)null;
             }
             if (p.X < TimeWidth) return null;
-            Layout(out int gridTop, out float slot);
+            LayoutItems(out int gridTop, out float slot);
             DateTime day = Days[Math.Min(Days.Length - 1, (p.X - TimeWidth) / ColumnWidth)].Date;
             if (p.Y < gridTop) return day;
-            int slotIndex = Math.Min(1440 / Scale - 1, (int)((p.Y - gridTop) / slot));
-            return day.AddMinutes(slotIndex * Scale);
+            int slotIndex = Math.Min(1440 / SlotMinutes - 1, (int)((p.Y - gridTop) / slot));
+            return day.AddMinutes(slotIndex * SlotMinutes);
         }
 
         private bool InTimeGrid(Point p)
         {
             if (DaysMode == CalendarDaysMode.Multiple) return false;
-            Layout(out int gridTop, out _);
+            LayoutItems(out int gridTop, out _);
             return p.Y >= gridTop;
         }
 
         private CalendarItem ItemAt(Point p)
         {
-            Layout(out _, out _);
+            LayoutItems(out _, out _);
             return Items.LastOrDefault(i => i.Bounds.Any(b => b.Contains(p)));
         }
 
@@ -175,7 +175,7 @@ namespace System.Windows.Forms.Calendar
             Graphics g = e.Graphics;
             CalendarColorTable colors = Renderer.ColorTable;
             g.Clear(colors.Background);
-            Layout(out int gridTop, out float slot);
+            LayoutItems(out int gridTop, out float slot);
             DateTime? selFrom = null, selTo = null;
             if (SelectedElementStart != null)
             {
@@ -209,9 +209,9 @@ namespace System.Windows.Forms.Calendar
                     int w = ColumnWidth;
                     using (var top = new SolidBrush(colors.DayTopBackground))
                         g.FillRectangle(top, TimeWidth, HeaderHeight, w * Days.Length, gridTop - HeaderHeight);
-                    for (int m = 0; m < 1440; m += Scale)
+                    for (int m = 0; m < 1440; m += SlotMinutes)
                     {
-                        float y = gridTop + m / Scale * slot;
+                        float y = gridTop + m / SlotMinutes * slot;
                         using (var unit = new SolidBrush(colors.TimeUnitBackground))
                             g.FillRectangle(unit, TimeWidth, y, w * Days.Length, slot);
                         for (int d = 0; d < Days.Length; d++)

@@ -14,6 +14,8 @@ namespace Jalnodex.MFCalendar
     public partial class ClassMapEditor : Form
     {
         private ClassMap _map;
+        // The name that follows the chosen class while the user has not typed another.
+        private string _className;
 
         public ClassMapEditor(ClassMap map)
         {
@@ -57,7 +59,7 @@ namespace Jalnodex.MFCalendar
 
         private void loadMap()
         {
-            NameInput.Text = _map.Name;
+            NameInput.Text = _className = _map.Name;
             fillCombo(ClassCombo, _map.VaultCalendar.VaultObjClasses.Values.OrderBy(c => c.Name), _map.ObjClass);
             MultiDayCheckBox.Checked = _map.CanSpanMultipleDays;
             TimedCheckBox.Checked = _map.CanBeTimed;
@@ -131,6 +133,10 @@ namespace Jalnodex.MFCalendar
 
         private void ClassCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
+            string name = ((IObjectClass)ClassCombo.SelectedItem).Name;
+            if (NameInput.Text == _className)
+                NameInput.Text = name;
+            _className = name;
             loadIcons();
         }
 
