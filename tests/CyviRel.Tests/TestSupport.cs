@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -71,11 +72,100 @@ namespace CyviRel.Tests
         protected static void AnswerMessage(string button, Action<string> message = null) =>
             Answer(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                message?.Invoke(string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text)) + GetMessage(f));
+                message?.Invoke((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
                 f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
             });
+    }
+}
 
-        private static string GetMessage(Form f) =>
-            (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f) ?? "";
+namespace CyviRel.Tests
+{
+    using System.Collections.Generic;
+    using System.Reflection;
+    using Jalnodex.MFCalendar;
+
+    /// <summary>
+    /// Runs the calendar program's main window on the test vault, showing the week of 7 December 2026.
+    /// </summary>
+    public abstract class CalendarTest : VaultTest
+    {
+        internal readonly MainForm Window;
+
+        protected CalendarTest()
+        {
+            Window = new MainForm(Vault);
+            // No timed refresh in the middle of a test.
+            Window.VaultCalendar.Settings.Refresh = false;
+            Window.Show();
+            Window.ShowDate(new DateTime(2026, 12, 7), CalendarAdvanceMode.Week);
+            Application.DoEvents();
+        }
+
+        protected VaultCalendar VC => Window.VaultCalendar;
+        internal MFCalendar Calendar => (MFCalendar)VC.Calendar;
+        internal CalendarViewTree Tree => Window.Controls.Find("viewTree", true).OfType<CalendarViewTree>().Single();
+
+        internal IEnumerable<MFCalendarItem> Items => Calendar.Items.Cast<MFCalendarItem>();
+
+        internal MFCalendarItem Item(string title)
+        {
+            WaitFor(() => Items.Any(i => i.ObjectVersion.Title == title));
+            return Items.Single(i => i.ObjectVersion.Title == title);
+        }
+
+        /// <summary>A view with one class map, made as the program makes them, without its dialogs.</summary>
+        protected ClassMap AddMap(int classID, Action<ClassMap> setup = null)
+        {
+            CalendarView view = VC.Views.FirstOrDefault() ?? new CalendarView(VC, "Work");
+            if (!VC.Views.Contains(view)) VC.Views.Add(view);
+            var map = new ClassMap(view) { ClassID = classID };
+            setup?.Invoke(map);
+            view.ClassMaps.Add(map);
+            map.SetScope(view.StartDate, view.EndDate, view.BaseFilter);
+            return map;
+        }
+
+        /// <summary>Raises a mouse event on the calendar control as a user's mouse would.</summary>
+        internal void Mouse(string name, Point p, int clicks = 1) =>
+            typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Calendar, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0) });
+
+        internal static Point Centre(MFCalendarItem item)
+        {
+            Rectangle r = item.GetAllBounds()[0];
+            return new Point(r.X + r.Width / 2, r.Y + r.Height / 2);
+        }
+
+        /// <summary>Clicks an item so that it is selected, after the calendar has drawn it.</summary>
+        internal MFCalendarItem Select(string title)
+        {
+            MFCalendarItem item = Item(title);
+            Calendar.Refresh();
+            Mouse("OnMouseDown", Centre(item));
+            Mouse("OnMouseUp", Centre(item));
+            return item;
+        }
+
+        /// <summary>Fills the host's object window with the given texts and clicks OK.</summary>
+        protected static void AnswerObjectWindow(params (int property, string text)[] values) =>
+            Answer(f => f.Name == "ObjectWindow", f =>
+            {
+                foreach (var (property, text) in values) f.Controls["p" + property].Text = text;
+                Click(f, "OkButton");
+            });
+
+        /// <summary>The latest stored text of an object's property in the data file.</summary>
+        protected string Stored(int type, int id, int property)
+        {
+            var doc = System.Xml.Linq.XDocument.Load(DataPath);
+            var obj = doc.Root.Descendants("Object").Single(o => (int)o.Attribute("type") == type && (int)o.Attribute("id") == id);
+            return obj.Elements("Version").Last().Elements("Value").Where(v => (int)v.Attribute("def") == property).Select(v => v.Value).SingleOrDefault();
+        }
+
+        public override void Dispose()
+        {
+            Window.Dispose();
+            base.Dispose();
+        }
     }
 }

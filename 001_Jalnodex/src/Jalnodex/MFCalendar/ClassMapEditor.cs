@@ -191,6 +191,10 @@ namespace Jalnodex.MFCalendar
                 _map.Icons.Add(icon is PropertyDef ? ((PropertyDef)icon).ID : 0);
             _map.Creatable = CreatableCheckBox.Checked;
             _map.EndInit();
+            // A map already on its view searches again, since its class, properties or filter may
+            // have changed; a new one is scoped by the view once added.
+            if (_map.View.ClassMaps.Contains(_map))
+                _map.ReloadItems(true);
             return true;
         }
 
