@@ -27,6 +27,8 @@ namespace CyviRel.Tests
             DataPath = Path.Combine(Path.GetTempPath(), "cyvirel-test-" + Guid.NewGuid().ToString("N") + ".xml");
             File.Copy(Path.Combine(Path.GetDirectoryName(typeof(VaultTest).Assembly.Location), "TestVault.xml"), DataPath);
             Environment.SetEnvironmentVariable("CYVIREL_VAULTS", DataPath);
+            // Saved settings of the library go to a folder of the test's own.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "cyvirel-home-" + Guid.NewGuid().ToString("N")));
             Vault = new CyviRelClientApplication().GetVaultConnections()[1].BindToVault(IntPtr.Zero, true, true);
         }
 
@@ -64,6 +66,16 @@ namespace CyviRel.Tests
             };
             timer.Start();
         }
+
+        /// <summary>Answers the next file dialog with a file name and its Open or Save button.</summary>
+        protected static void AnswerFileDialog(string fileName) =>
+            Answer(f => f.GetType().Name == "DialogForm", f =>
+            {
+                object dialog = f.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+                Control Field(string name) => (Control)typeof(FileDialog).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                Field("fileNameComboBox").Text = fileName;
+                ((Button)Field("openSaveButton")).PerformClick();
+            });
 
         /// <summary>Clicks the named button of a form.</summary>
         protected static void Click(Form form, string button) => ((Button)form.Controls.Find(button, true)[0]).PerformClick();
@@ -123,6 +135,13 @@ namespace CyviRel.Tests
             view.ClassMaps.Add(map);
             map.SetScope(view.StartDate, view.EndDate, view.BaseFilter);
             return map;
+        }
+
+        /// <summary>Right-clicks a tree node and clicks the item of its menu with that text.</summary>
+        internal void NodeMenu(TreeNode node, string item)
+        {
+            Tree.NodeClicked(Tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, 0, 0));
+            node.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
         }
 
         /// <summary>Raises a mouse event on the calendar control as a user's mouse would.</summary>
