@@ -127,42 +127,39 @@ public class SearchCondition
     private bool Compare(TypedValue actual)
     {
         bool missing = actual == null || actual.IsNULL();
-        var lookupTypes = new[] { MFDataType.MFDatatypeLookup, MFDataType.MFDatatypeMultiSelectLookup };
-        if (lookupTypes.Contains(TypedValue.DataType))
+        int c;
+        if (TypedValue.DataType == MFDataType.MFDatatypeLookup || TypedValue.DataType == MFDataType.MFDatatypeMultiSelectLookup)
         {
             var wanted = TypedValue.GetValueAsLookups().Items.Select(l => l.Item);
             bool any = !missing && actual.GetValueAsLookups().Items.Any(l => wanted.Contains(l.Item));
-            switch (ConditionType)
-            {
-                case MFConditionType.MFConditionTypeEqual: return any;
-                case MFConditionType.MFConditionTypeNotEqual: return !any;
-            }
+            if (ConditionType == MFConditionType.MFConditionTypeEqual) return any;
+            if (ConditionType == MFConditionType.MFConditionTypeNotEqual) return !any;
+            c = 0;
         }
         else if (TypedValue.DataType == MFDataType.MFDatatypeText || TypedValue.DataType == MFDataType.MFDatatypeMultiLineText)
         {
             string a = missing ? "" : actual.GetValueAsUnlocalizedText(), b = TypedValue.GetValueAsUnlocalizedText();
             switch (ConditionType)
             {
-                case MFConditionType.MFConditionTypeEqual: return string.Equals(a, b, StringComparison.CurrentCultureIgnoreCase);
-                case MFConditionType.MFConditionTypeNotEqual: return !string.Equals(a, b, StringComparison.CurrentCultureIgnoreCase);
                 case MFConditionType.MFConditionTypeContains: return a.IndexOf(b, StringComparison.CurrentCultureIgnoreCase) >= 0;
                 case MFConditionType.MFConditionTypeDoesNotContain: return a.IndexOf(b, StringComparison.CurrentCultureIgnoreCase) < 0;
                 case MFConditionType.MFConditionTypeStartsWith: return a.StartsWith(b, StringComparison.CurrentCultureIgnoreCase);
             }
+            c = string.Compare(a, b, StringComparison.CurrentCultureIgnoreCase);
         }
         else
         {
             if (missing) return ConditionType == MFConditionType.MFConditionTypeNotEqual;
-            int c = Comparer<object>.Default.Compare(Comparable(actual), Comparable(TypedValue));
-            switch (ConditionType)
-            {
-                case MFConditionType.MFConditionTypeEqual: return c == 0;
-                case MFConditionType.MFConditionTypeNotEqual: return c != 0;
-                case MFConditionType.MFConditionTypeGreaterThan: return c > 0;
-                case MFConditionType.MFConditionTypeLessThan: return c < 0;
-                case MFConditionType.MFConditionTypeGreaterThanOrEqual: return c >= 0;
-                case MFConditionType.MFConditionTypeLessThanOrEqual: return c <= 0;
-            }
+            c = Comparer<object>.Default.Compare(Comparable(actual), Comparable(TypedValue));
+        }
+        switch (ConditionType)
+        {
+            case MFConditionType.MFConditionTypeEqual: return c == 0;
+            case MFConditionType.MFConditionTypeNotEqual: return c != 0;
+            case MFConditionType.MFConditionTypeGreaterThan: return c > 0;
+            case MFConditionType.MFConditionTypeLessThan: return c < 0;
+            case MFConditionType.MFConditionTypeGreaterThanOrEqual: return c >= 0;
+            case MFConditionType.MFConditionTypeLessThanOrEqual: return c <= 0;
         }
         throw new NotSupportedException("The stand-in vault cannot compare " + TypedValue.DataType + " values by condition " + ConditionType + ".");
     }

@@ -423,8 +423,8 @@ namespace Jalnodex.MFCalendar
                     v.ItemsChanged += ViewItemsChanged;
                     v.PropertyChanged += ViewPropertyChanged;
                     v.ProgressChanged += ViewProgressChanged;
-                    // A view added after the calendar was scoped gets the calendar's scope too.
-                    v.SetScope(Calendar.Days[0].Date, Calendar.Days[Calendar.Days.Length - 1].Date.AddDays(1).AddSeconds(-1), Filter);
+                    // A view the user adds or imports gets the calendar's scope at once.
+                    if (!_viewsLoading) v.SetScope(Calendar.Days[0].Date, Calendar.Days[Calendar.Days.Length - 1].Date.AddDays(1).AddSeconds(-1), Filter);
                     // Views added while syncing from the vault are not written back. Only views
                     // added by the user or by an import are saved.
                     if (!_viewsLoading) saveView(v);
