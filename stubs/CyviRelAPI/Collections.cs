@@ -11,19 +11,13 @@ public class VaultList<T> : IEnumerable
 
     public int Count => Items.Count;
 
-    public T this[int index]
-    {
-        get => Items[index - 1];
-        set => Items[index - 1] = value;
-    }
+    public T this[int index] => Items[index - 1];
 
     public void Add(int index, T item)
     {
         if (index == -1) Items.Add(item);
         else Items.Insert(index - 1, item);
     }
-
-    public void Remove(int index) => Items.RemoveAt(index - 1);
 
     public IEnumerator GetEnumerator() => Items.GetEnumerator();
 }

@@ -94,7 +94,6 @@ public class ObjID
 {
     public int Type { get; set; }
     public int ID { get; set; }
-    public void SetIDs(int ObjType, int ID) { Type = ObjType; this.ID = ID; }
 }
 
 public class ObjVer
@@ -136,6 +135,5 @@ public class AccessControlList { }
 
 public class SessionInfo
 {
-    public int UserID { get; internal set; }
     public bool CanManageCommonViews { get; internal set; }
 }

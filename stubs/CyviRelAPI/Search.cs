@@ -48,7 +48,7 @@ public class SearchCondition
     public MFConditionType ConditionType { get; set; }
     public TypedValue TypedValue { get; set; } = new TypedValue();
 
-    public SearchCondition Clone() => new SearchCondition { Expression = Expression.Clone(), ConditionType = ConditionType, TypedValue = TypedValue.Clone() };
+    internal SearchCondition Clone() => new SearchCondition { Expression = Expression.Clone(), ConditionType = ConditionType, TypedValue = TypedValue.Clone() };
 
     internal string Export()
     {

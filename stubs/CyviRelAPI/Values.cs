@@ -36,8 +36,6 @@ public class TypedValue
         _value = value == null ? null : Normalize(dataType, value);
     }
 
-    public void SetValueToNULL(MFDataType dataType) => SetValue(dataType, null);
-
     public bool IsNULL() => _value == null || (_value is Lookups ls && ls.Count == 0) || (_value is string s && s.Length == 0);
 
     public Lookup GetValueAsLookup() => _value as Lookup ?? (_value as Lookups)?.Items.FirstOrDefault();
@@ -83,7 +81,7 @@ public class TypedValue
         }
     }
 
-    public TypedValue Clone()
+    internal TypedValue Clone()
     {
         var copy = new TypedValue { DataType = DataType };
         copy._value = _value is Lookups ls ? Normalize(DataType, ls.Items.Select(x => new Lookup { Item = x.Item, DisplayValue = x.DisplayValue }).ToArray()) : _value;

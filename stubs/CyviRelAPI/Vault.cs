@@ -51,7 +51,7 @@ public class Vault
     public string GetGUID() => (string)Data.Attribute("guid");
 
     public SessionInfo SessionInfo =>
-        new SessionInfo { UserID = UserID, CanManageCommonViews = (bool?)Store.User(UserID)?.Attribute("manageCommonViews") ?? false };
+        new SessionInfo { CanManageCommonViews = (bool?)Store.User(UserID)?.Attribute("manageCommonViews") ?? false };
 
     public VaultNamedValueStorageOperations NamedValueStorageOperations { get; }
     public VaultObjectOperations ObjectOperations { get; }

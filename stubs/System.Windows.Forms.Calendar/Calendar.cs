@@ -55,7 +55,7 @@ namespace System.Windows.Forms.Calendar
             Days = Enumerable.Range(0, count).Select(i => new CalendarDay(ViewStart.AddDays(i))).ToArray();
             DaysMode = count <= 7 ? CalendarDaysMode.Expanded : CalendarDaysMode.Multiple;
             SelectedElementStart = SelectedElementEnd = null;
-            LoadItems?.Invoke(this, new CalendarLoadEventArgs(this, ViewStart, ViewEnd));
+            LoadItems?.Invoke(this, new CalendarLoadEventArgs());
             Invalidate();
         }
 

@@ -32,18 +32,7 @@ namespace System.Windows.Forms.Calendar
         public CalendarItem Item { get; }
     }
 
-    public class CalendarLoadEventArgs : EventArgs
-    {
-        public CalendarLoadEventArgs(Calendar calendar, DateTime dateStart, DateTime dateEnd)
-        {
-            Calendar = calendar;
-            DateStart = dateStart;
-            DateEnd = dateEnd;
-        }
-        public Calendar Calendar { get; }
-        public DateTime DateStart { get; }
-        public DateTime DateEnd { get; }
-    }
+    public class CalendarLoadEventArgs : EventArgs { }
 
     public class CalendarRendererItemBoundsEventArgs : EventArgs
     {
