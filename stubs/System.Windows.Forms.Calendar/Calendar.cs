@@ -63,8 +63,6 @@ namespace System.Windows.Forms.Calendar
 
         protected virtual void OnItemDoubleClick(CalendarItemEventArgs e) { }
 
-        protected virtual void OnItemDatesChanged(CalendarItemEventArgs e) => ItemDatesChanged?.Invoke(this, e);
-
         #region Layout
 
         private int SlotMinutes => (int)TimeScale;
@@ -239,7 +237,7 @@ namespace System.Windows.Forms.Calendar
             }
             foreach (CalendarItem item in Items)
                 foreach (Rectangle r in item.Bounds)
-                    Renderer.OnDrawItem(new CalendarRendererItemBoundsEventArgs(g, item, r));
+                    Renderer.DrawItem(new CalendarRendererItemBoundsEventArgs(g, item, r));
             base.OnPaint(e);
         }
 
@@ -315,7 +313,7 @@ namespace System.Windows.Forms.Calendar
             bool changed = item != null && (item.StartDate != _itemStart || item.EndDate != _itemEnd);
             _drag = Drag.None;
             _dragItem = null;
-            if (changed) OnItemDatesChanged(new CalendarItemEventArgs(item));
+            if (changed) ItemDatesChanged?.Invoke(this, new CalendarItemEventArgs(item));
             Invalidate();
         }
 

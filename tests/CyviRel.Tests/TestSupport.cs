@@ -18,6 +18,7 @@ namespace CyviRel.Tests
     public abstract class VaultTest : IDisposable
     {
         protected readonly string DataPath;
+        private readonly string _home = Path.Combine(Path.GetTempPath(), "cyvirel-home-" + Guid.NewGuid().ToString("N"));
         protected readonly Vault Vault;
 
         protected VaultTest()
@@ -28,7 +29,7 @@ namespace CyviRel.Tests
             File.Copy(Path.Combine(Path.GetDirectoryName(typeof(VaultTest).Assembly.Location), "TestVault.xml"), DataPath);
             Environment.SetEnvironmentVariable("CYVIREL_VAULTS", DataPath);
             // Saved settings of the library go to a folder of the test's own.
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "cyvirel-home-" + Guid.NewGuid().ToString("N")));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _home);
             Vault = new CyviRelClientApplication().GetVaultConnections()[1].BindToVault(IntPtr.Zero, true, true);
         }
 
@@ -36,6 +37,7 @@ namespace CyviRel.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             File.Delete(DataPath);
+            if (Directory.Exists(_home)) Directory.Delete(_home, true);
         }
 
         /// <summary>Pumps messages until the condition holds; fails after ten seconds.</summary>
