@@ -75,7 +75,7 @@ namespace System.Windows.Forms.Calendar
 
         private int GridTop(int topRows) => HeaderHeight + 4 + topRows * RowHeight;
 
-        private float SlotHeight(int gridTop) => Math.Max(8f, (Height - gridTop) / (1440f / SlotMinutes));
+        private float SlotHeight(int gridTop) => Math.Max(1f, (Height - gridTop) / (1440f / SlotMinutes));
 
         private int DayIndex(DateTime date) => (int)Math.Floor((date.Date - ViewStart).TotalDays);
 

@@ -10,8 +10,8 @@ namespace System.Windows.Forms.Calendar
     /// <summary>Expanded: day columns with time slots; Multiple: a month grid.</summary>
     public enum CalendarDaysMode { Expanded, Multiple, FullDay }
 
-    /// <summary>Minutes a time slot lasts; both names of the callers stand.</summary>
-    public enum CalendarTimeScale { ThirtyMinutes = 30, Minutes30 = 30 }
+    /// <summary>Minutes a time slot lasts; both names of the callers stand for 30.</summary>
+    public enum CalendarTimeScale { FiveMinutes = 5, TenMinutes = 10, FifteenMinutes = 15, ThirtyMinutes = 30, Minutes30 = 30, SixtyMinutes = 60 }
 
     public class CalendarDay
     {

@@ -83,6 +83,26 @@ namespace CyviRel.Tests
         }
 
         [Fact]
+        public void ClassMapEditorKeepsANameOtherThanItsClass()
+        {
+            ClassMap map = AddMap(1, m => m.Name = "Team meetings");
+            string shown = null, afterClassChange = null;
+            Answer<ClassMapEditor>(f =>
+            {
+                shown = f.Controls["NameInput"].Text;
+                var classes = (ComboBox)f.Controls["ClassCombo"];
+                classes.SelectedItem = classes.Items.Cast<IObjectClass>().Single(c => c.Name == "Conference");
+                afterClassChange = f.Controls["NameInput"].Text;
+                classes.SelectedItem = classes.Items.Cast<IObjectClass>().Single(c => c.Name == "Meeting");
+                f.Controls["CustomFilterInput"].Text = "property:1012 Equal Text:Room B";
+                Click(f, "okButton");
+            });
+            map.View.ShowEditClassMapDialog(map);
+            Assert.Equal(("Team meetings", "Team meetings"), (shown, afterClassChange));
+            Assert.Equal("Team meetings", map.Name);
+        }
+
+        [Fact]
         public void ClassMapEditorRefusesAnInvalidFilterAndCancelChangesNothing()
         {
             ClassMap map = AddMap(1);

@@ -61,7 +61,7 @@ namespace CyviRel.Tests
         }
 
         [Fact]
-        public void WorkflowStateStylesColourTheirItems()
+        public void WorkflowStateStylesColourTheirItemsUntilTurnedOff()
         {
             ClassMap map = AddMap(3);
             Item("Review designs");
@@ -82,6 +82,22 @@ namespace CyviRel.Tests
             map.View.ShowEditClassMapDialog(map);
             WaitFor(() => Item("Review designs").BackgroundColor == Color.Green);
             Assert.True(map.UseWorkflowStyleRules);
+
+            // Turned off in the styles dialog alone: the editor is cancelled, so only the map's own
+            // change can reload and save.
+            Answer<ClassMapEditor>(editor =>
+            {
+                Answer<ConditionalStylesDialog>(f =>
+                {
+                    ((CheckBox)f.Controls.Find("styleByStateCheckBox", true)[0]).Checked = false;
+                    Click(f, "okButton");
+                    Click(editor, "cancelButton");
+                });
+                Click(editor, "StylesButton");
+            });
+            map.View.ShowEditClassMapDialog(map);
+            WaitFor(() => Item("Review designs").BackgroundColor != Color.Green);
+            Assert.False(new VaultCalendar(Vault, new MFCalendar()).Views.Single().ClassMaps.Single().UseWorkflowStyleRules);
         }
 
         [Fact]

@@ -623,7 +623,11 @@ namespace Jalnodex.MFCalendar
         public bool UseWorkflowStyleRules
         {
             get { return _useWFStateRules; }
-            set { _useWFStateRules = value; }
+            set
+            {
+                _useWFStateRules = value;
+                NotifyPropertyChanged("UseWorkflowStyleRules");
+            }
         }        
 
         public ObservableCollection<WorkflowStateStyleRule> WorkflowStyleRules

@@ -409,6 +409,7 @@ namespace Jalnodex.MFCalendar
             // 
             // CustomFilterInput
             // 
+            this.CustomFilterInput.AcceptsReturn = true;
             this.CustomFilterInput.Location = new System.Drawing.Point(490, 248);
             this.CustomFilterInput.Name = "CustomFilterInput";
             this.CustomFilterInput.Size = new System.Drawing.Size(210, 110);

@@ -59,7 +59,8 @@ namespace Jalnodex.MFCalendar
 
         private void loadMap()
         {
-            NameInput.Text = _className = _map.Name;
+            NameInput.Text = _map.Name;
+            _className = _map.ObjClass == null ? _map.Name : _map.ObjClass.Name;
             fillCombo(ClassCombo, _map.VaultCalendar.VaultObjClasses.Values.OrderBy(c => c.Name), _map.ObjClass);
             MultiDayCheckBox.Checked = _map.CanSpanMultipleDays;
             TimedCheckBox.Checked = _map.CanBeTimed;

@@ -20,6 +20,8 @@ namespace Jalnodex.MFCalendar
         public MainForm(Vault vault)
         {
             InitializeComponent();
+            // Mono's menu strip lays a text box out at its minimum width, not at its Size.
+            searchBox.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
 
             calendar.Vault = vault;
             _vc = new VaultCalendar(vault, calendar);
@@ -47,6 +49,7 @@ namespace Jalnodex.MFCalendar
         {
             _date = date.Date;
             _mode = mode;
+            monthView.SetDate(_date);
             switch (mode)
             {
                 case CalendarAdvanceMode.Day:
