@@ -254,6 +254,7 @@ namespace CyviRel.Tests
             Assert.True(tree.Nodes[0].IsExpanded);
             Assert.False(tree.Nodes[0].Nodes[0].Checked);
             Assert.True(tree.Nodes[0].Checked);
+            tree.VaultCalendar = null;
             again.Dispose();
         }
 

@@ -111,13 +111,14 @@ namespace CyviRel.Tests
             // No timed refresh in the middle of a test.
             Window.VaultCalendar.Settings.Refresh = false;
             Window.Show();
+            Tree = Window.Controls.Find("viewTree", true).OfType<CalendarViewTree>().Single();
             Window.ShowDate(new DateTime(2026, 12, 7), CalendarAdvanceMode.Week);
             Application.DoEvents();
         }
 
         protected VaultCalendar VC => Window.VaultCalendar;
         internal MFCalendar Calendar => (MFCalendar)VC.Calendar;
-        internal CalendarViewTree Tree => Window.Controls.Find("viewTree", true).OfType<CalendarViewTree>().Single();
+        internal CalendarViewTree Tree { get; }
 
         internal IEnumerable<MFCalendarItem> Items => Calendar.Items.Cast<MFCalendarItem>();
 
@@ -185,6 +186,8 @@ namespace CyviRel.Tests
 
         public override void Dispose()
         {
+            // Searches still running report to nothing once the tree lets go of the views.
+            Tree.VaultCalendar = null;
             Window.Dispose();
             base.Dispose();
         }

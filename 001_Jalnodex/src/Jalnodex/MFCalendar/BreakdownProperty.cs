@@ -89,7 +89,13 @@ namespace Jalnodex.MFCalendar
       }
       set
       {
-        _propID = value;
+        // A new ID drops the resolved definition, so it is looked up again.
+        if (_propID != value)
+        {
+          _propID = value;
+          _propDef = null;
+          OnPropertyChanged("PropertyDef");
+        }
       }
     }
 

@@ -94,12 +94,15 @@ namespace Jalnodex.MFCalendar
 			propertyCombo.Enabled = true;
 			if (ClassMap != null)
 			{
-				// An existing property cannot be changed here. The combo holds only that property
-				// and is disabled.
-				if (BreakdownProperty != null && BreakdownProperty.AvailableForUser)
+				// An existing property cannot be changed here. The combo holds only that property,
+				// or nothing when the user cannot see it, and is disabled.
+				if (BreakdownProperty != null)
 				{
-					propertyCombo.Items.Add(BreakdownProperty.PropertyDef);
-					propertyCombo.SelectedItem = BreakdownProperty.PropertyDef;
+					if (BreakdownProperty.AvailableForUser)
+					{
+						propertyCombo.Items.Add(BreakdownProperty.PropertyDef);
+						propertyCombo.SelectedItem = BreakdownProperty.PropertyDef;
+					}
 					propertyCombo.Enabled = false;
 					return;
 				}
@@ -138,8 +141,11 @@ namespace Jalnodex.MFCalendar
 			// prep options list
 			optionsList.Items.Clear();
 			// A fresh image list is made on each load so icon keys from a previously chosen
-			// property do not remain.
+			// property do not remain. The previous list is disposed with its images.
+			ImageList oldImages = optionsList.SmallImageList;
 			optionsList.SmallImageList = new ImageList();
+			if (oldImages != null)
+				oldImages.Dispose();
 
 			if (propertyCombo.SelectedItem != null)
 			{

@@ -30,8 +30,16 @@ namespace Jalnodex.MFCalendar
         public CalendarItemStyle Style
         {
             // Created on first read, so Style never returns null and callers may set its colours
-            // directly.
-            get { if (_style == null) _style = new CalendarItemStyle(); return _style; }
+            // directly. The new style is hooked like an assigned one, so its edits raise events.
+            get
+            {
+                if (_style == null)
+                {
+                    _style = new CalendarItemStyle();
+                    _style.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(StyleChanged);
+                }
+                return _style;
+            }
             set
             {
                 if(_style != value)

@@ -118,11 +118,10 @@ namespace Jalnodex.MFCalendar
 					}
 				}
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				// Any drawing error is shown in a modal message box from inside the paint handler,
-				// so it can recur on every repaint.
-				MessageBox.Show(ex.Message + "\n\n" + ex.StackTrace);
+				// A drawing error leaves the overlay out. A modal message box from inside the paint
+				// handler would come back on every repaint.
 			}
 		}
 	}

@@ -88,7 +88,7 @@ namespace Jalnodex.MFCalendar
         [XmlIgnore]
         public Vault Vault
         {
-            get { return _vc.Vault; }
+            get { return _vc == null ? null : _vc.Vault; }
         }
 
         [XmlIgnore]
@@ -345,13 +345,18 @@ namespace Jalnodex.MFCalendar
             if (_maps.Count > 0)
             {
                 // Set before the maps start reloading, so their ItemsChanged reports count as
-                // progress instead of rebuilding the items each time.
+                // progress instead of rebuilding the items each time. A map the user cannot see
+                // does not load, so it counts as loaded at once.
                 IsLoading = true;
                 foreach(ClassMap map in ClassMaps)
                 {
                     if (map.AvailableForUser)
                     {
                         map.ReloadItems(clearCache);
+                    }
+                    else
+                    {
+                        ItemsLoadedCount++;
                     }
                 }
             }
@@ -372,6 +377,10 @@ namespace Jalnodex.MFCalendar
                     if (map.AvailableForUser)
                     {
                         map.SetScope(StartDate, EndDate, BaseFilter);
+                    }
+                    else
+                    {
+                        ItemsLoadedCount++;
                     }
                 }
             }
@@ -401,20 +410,22 @@ namespace Jalnodex.MFCalendar
         public void ShowAddClassMapDialog()
         {
             ClassMap map = new ClassMap(this);
-            ClassMapEditor editor = new ClassMapEditor(map);
-            if (editor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (ClassMapEditor editor = new ClassMapEditor(map))
             {
-                // Added before scoping, so View and the handlers are already hooked when the map's
-                // items arrive.
-                _maps.Add(map);
-                map.SetScope(StartDate, EndDate, BaseFilter);
+                if (editor.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    // Added before scoping, so View and the handlers are already hooked when the
+                    // map's items arrive.
+                    _maps.Add(map);
+                    map.SetScope(StartDate, EndDate, BaseFilter);
+                }
             }
         }
 
         public void ShowEditClassMapDialog(ClassMap map)
         {
-            ClassMapEditor editor = new ClassMapEditor(map);
-            editor.ShowDialog();
+            using (ClassMapEditor editor = new ClassMapEditor(map))
+                editor.ShowDialog();
         }
 
         public void DeleteMap(ClassMap m)

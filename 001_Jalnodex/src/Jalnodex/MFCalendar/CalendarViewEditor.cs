@@ -37,8 +37,8 @@ namespace Jalnodex.MFCalendar
 
         private void loadView()
         {
-            // InEditMode stays set while the dialog is open. Both OK and Cancel clear it; Apply
-            // does not.
+            // InEditMode stays set while the dialog is open. Closing the dialog in any way clears
+            // it; Apply does not.
             _view.InEditMode = true;
             NameInput.Text = _view.Name;
             CommonCheckbox.Checked = _view.Common;
@@ -74,6 +74,12 @@ namespace Jalnodex.MFCalendar
         void ApplyButtonClick(object sender, EventArgs e)
         {
             saveView();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _view.InEditMode = false;
+            base.OnFormClosed(e);
         }
 
         protected override void Dispose(bool disposing)

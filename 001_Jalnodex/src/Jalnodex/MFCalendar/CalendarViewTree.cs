@@ -61,7 +61,12 @@ namespace Jalnodex.MFCalendar
             set 
             { 
                 // Old nodes are dropped before the new calendar is set, so no node is left from
-                // the previous calendar.
+                // the previous calendar. Its views are unhooked with their nodes.
+                if (_vc != null)
+                {
+                    _vc.Views.CollectionChanged -= ViewsChanged;
+                    foreach (CalendarView v in _vc.Views) removeViewNode(v);
+                }
                 Nodes.Clear();
                 _vc = value;
                 if (_vc != null)
@@ -374,8 +379,8 @@ namespace Jalnodex.MFCalendar
             BreakdownValue v = (BreakdownValue)_nodeMenuTarget.Tag;
             ClassMap m = v.BreakdownProperty.ClassMap;
 
-            CalendarItemStyleRuleDialog styleDialog = new CalendarItemStyleRuleDialog(v.StyleRule, m.Style);
-            styleDialog.ShowDialog();
+            using (CalendarItemStyleRuleDialog styleDialog = new CalendarItemStyleRuleDialog(v.StyleRule, m.Style))
+                styleDialog.ShowDialog();
         }
 
         private void SelectThisMenuItemClick(Object sender, EventArgs e)
@@ -659,6 +664,7 @@ namespace Jalnodex.MFCalendar
             {
                 if ((CalendarView)node.Tag == g)
                 {
+                    foreach (ClassMap m in g.ClassMaps) removeMapNode(m);
                     Nodes.Remove(node);
                     // Handlers are detached together with the node so a removed view no longer
                     // tries to update nodes that are gone.
@@ -737,8 +743,11 @@ namespace Jalnodex.MFCalendar
             {
                 if ((ClassMap)node.Tag == m)
                 {
+                    foreach (BreakdownProperty p in m.BreakdownProperties) removeBreakdownPropertyNode(p);
                     v.Nodes.Remove(node);
                     m.PropertyChanged -= MapChanged;
+                    m.BreakdownProperties.CollectionChanged -= BreakdownPropertiesChanged;
+                    m.Loaded -= MapLoaded;
                     return true;
                 }
             }
@@ -784,8 +793,11 @@ namespace Jalnodex.MFCalendar
             int index = p.ClassMap.BreakdownProperties.IndexOf(p) + 1;
             node.Text = index.ToString() + ". " + p.Name;
             if (node.Checked != p.Active) node.Checked = p.Active;
-            // Bold marks a property whose values apply styles. The font is rebuilt on each update.
+            // Bold marks a property whose values apply styles. The font is rebuilt on each update,
+            // and the one it replaces is disposed.
+            Font oldFont = node.NodeFont;
             node.NodeFont = new Font(this.Font, p.ApplyStyles ? FontStyle.Bold : 0);
+            if (oldFont != null) oldFont.Dispose();
                 
             string iconKey = "filter";
             node.ImageKey = iconKey;
@@ -803,6 +815,8 @@ namespace Jalnodex.MFCalendar
             if (node != null)
             {
                 breakdownProperty.PropertyChanged -= BreakdownPropertyChanged;
+                breakdownProperty.Values.CollectionChanged -= BreakdownValuesChanged;
+                foreach (BreakdownValue value in breakdownProperty.Values) value.PropertyChanged -= BreakdownValueChanged;
                 // The node is looked up through its map node, so the map node must still be in the
                 // tree when this runs.
                 node.Parent.Nodes.Remove(node);
@@ -844,8 +858,10 @@ namespace Jalnodex.MFCalendar
             BreakdownValue v = (BreakdownValue)node.Tag;
             node.Text = v.Name;
             if (node.Checked != v.Active) node.Checked = v.Active;
-            // Bold marks a value with Persist set.
+            // Bold marks a value with Persist set. The font it replaces is disposed.
+            Font oldFont = node.NodeFont;
             node.NodeFont = new Font(this.Font, v.Persist ? FontStyle.Bold : 0);
+            if (oldFont != null) oldFont.Dispose();
             ClassMap m = v.BreakdownProperty.ClassMap;
             string nodeImageKey = "property";
             // The key is unique per map, property and value, e.g. MapID 5, PropertyID 12 and value
@@ -1092,6 +1108,8 @@ namespace Jalnodex.MFCalendar
                 g.DrawPath(p, path);
             }
             g.Flush();
+            g.Dispose();
+            path.Dispose();
 
             setImage(key, buffer);
         }
@@ -1171,9 +1189,11 @@ namespace Jalnodex.MFCalendar
                 SizeF size = e.Graphics.MeasureString(e.Node.Text, e.Node.NodeFont == null ? this.Font : e.Node.NodeFont);
                 // The selection band covers the text's measured size plus one pixel in each
                 // direction.
-                for (int i = 0; i <= size.Height+1; i++) e.Graphics.DrawLine(new Pen(SelectColor), new Point(rect.Left, rect.Top + i), new Point((int)(size.Width + rect.Left + 1.0f), rect.Top + i));
+                using (Pen pen = new Pen(SelectColor))
+                    for (int i = 0; i <= size.Height+1; i++) e.Graphics.DrawLine(pen, new Point(rect.Left, rect.Top + i), new Point((int)(size.Width + rect.Left + 1.0f), rect.Top + i));
             }
-            e.Graphics.DrawString(e.Node.Text, e.Node.NodeFont == null ? this.Font : e.Node.NodeFont, new SolidBrush(this.ForeColor), rect.X, rect.Y);
+            using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                e.Graphics.DrawString(e.Node.Text, e.Node.NodeFont == null ? this.Font : e.Node.NodeFont, brush, rect.X, rect.Y);
         }
 
 		protected Point ScrollPosition 
@@ -1266,7 +1286,7 @@ namespace Jalnodex.MFCalendar
         /// default as a changed value.
         /// </summary>
         private Color _selColor = Color.FromArgb(157, 206, 179);
-        [DefaultValue("157; 206; 179")]
+        [DefaultValue(typeof(Color), "157, 206, 179")]
         public Color SelectColor { get { return _selColor; } set { _selColor = value; } }
         private TreeNode _nodeMenuTarget = null;
         private bool _loading = false;

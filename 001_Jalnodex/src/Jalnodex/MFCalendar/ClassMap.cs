@@ -369,7 +369,9 @@ namespace Jalnodex.MFCalendar
                 {
                     do
                     {
-                        e = e.AddMonths(-1);
+                        // The end moves to the last day of the month before, e.g. 30 April to 31
+                        // March.
+                        e = GetInitialDate(e).AddDays(-1);
                         if (_cache.GetMonthDiff(s, e) == 0)
                         {
                             break;
@@ -720,7 +722,7 @@ namespace Jalnodex.MFCalendar
             }
             set {
                 creatable = value;
-                NotifyPropertyChanged("Createable");
+                NotifyPropertyChanged("Creatable");
             }            
         }
         #endregion
@@ -806,10 +808,8 @@ namespace Jalnodex.MFCalendar
 
         public static ClassMap Load(string filePath)
         {
-            FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-            ClassMap map = Load(fs);
-            fs.Close();
-            return map;
+            using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+                return Load(fs);
         }
 
         public static ClassMap Load(Stream s)
@@ -853,14 +853,14 @@ namespace Jalnodex.MFCalendar
         /// <param name="removeCache"></param>
         public async void ReloadItems(bool removeCache = false)
         {
-            // A load still running is cancelled and a fresh token is made for the new run. The
-            // cancelled token only stops the task if it has not started yet, because the task body
-            // never checks the token.
+            // A load still running is cancelled and a fresh token is made for the new run. A
+            // cancelled search keeps its results out of _searchResults and reloads nothing.
             if (_worker != null && !_worker.IsCompleted)
             {
                 _cts.Cancel();
                 _cts = new CancellationTokenSource();
             }
+            CancellationToken token = this._cts.Token;
             _worker = Task.Run(() =>
             {
                 string key;
@@ -871,7 +871,7 @@ namespace Jalnodex.MFCalendar
                 // The cache key is the scope, the full-text string or else the custom filter, and
                 // whether items can span days. The delegate runs only when nothing is stored for
                 // that key, or when removeCache forces it.
-                this._searchResults = this._cache.GetOrAdd(new FilterParam(this.StartDate, this.EndDate, key, this.CanSpanMultipleDays), () =>
+                ICollection<MFObjectVersionAndProperties> found = this._cache.GetOrAdd(new FilterParam(this.StartDate, this.EndDate, key, this.CanSpanMultipleDays), () =>
                  {
                      // Filter is exported to a string and re-parsed into a new SearchConditions,
                      // so the search on the worker thread uses its own conditions object.
@@ -888,20 +888,29 @@ namespace Jalnodex.MFCalendar
 
                      return objectList;
                  }, removeCache);
-            }, this._cts.Token);
+                token.ThrowIfCancellationRequested();
+                this._searchResults = found;
+            }, token);
 
-            // A cancelled or failed search is swallowed here, so loadItems still runs, using
+            // A failed search marks the map with its error, and loadItems still runs, using
             // whatever _searchResults holds at that point.
             try
             {
                 await _worker;
+                _error = false;
+                _errMessage = null;
             }
-            catch
+            catch (Exception ex)
             {
+                if (token.IsCancellationRequested)
+                    return;
+                _error = true;
+                _errMessage = ex.Message;
             }
             try
             {
                 this.loadItems();
+                OnLoaded();
             }
             catch(Exception ex)
             {
@@ -1122,58 +1131,64 @@ namespace Jalnodex.MFCalendar
             // _loading stops breakdown property changes made during the rebuild from raising
             // BreakdownProperties notifications, which would start loadItems again.
             _loading = true;
-            // The previous items are copied out by key before the maps are cleared. Objects still
-            // in the results then reuse their CalendarItem instead of getting a new one.
-            Dictionary<string, CalendarItem> processedItems = _allItems.ToDictionary(k => k.Key, v => v.Value);
-
-            _allItems.Clear();
-            _filteredItems = new Dictionary<string, CalendarItem>();
-
-            this._failedItems.Clear();
-
-            foreach (BreakdownProperty bdp in BreakdownProperties){
-                bdp.ResetOptions();
-            }
-
-            foreach (MFObjectVersionAndProperties result in _searchResults)
+            try
             {
-                MFCalendarItem item = null;
-                string key = getObjVerToString(result.ObjectVersion.ObjVer);
-                if (processedItems.ContainsKey(key))
-                {
-                    item = (MFCalendarItem)processedItems[key];
+                // The previous items are copied out by key before the maps are cleared. Objects still
+                // in the results then reuse their CalendarItem instead of getting a new one.
+                Dictionary<string, CalendarItem> processedItems = _allItems.ToDictionary(k => k.Key, v => v.Value);
+
+                _allItems.Clear();
+                _filteredItems = new Dictionary<string, CalendarItem>();
+
+                this._failedItems.Clear();
+
+                foreach (BreakdownProperty bdp in BreakdownProperties){
+                    bdp.ResetOptions();
                 }
 
-                if (item == null)
-                    item = new MFCalendarItem(this.Calendar, this, this.Vault, result.ObjectVersion, result.Properties);
-                else
+                foreach (MFObjectVersionAndProperties result in _searchResults)
                 {
-                    item.ObjectVersion = result.ObjectVersion;
-                    item.Properties = result.Properties;
+                    MFCalendarItem item = null;
+                    string key = getObjVerToString(result.ObjectVersion.ObjVer);
+                    if (processedItems.ContainsKey(key))
+                    {
+                        item = (MFCalendarItem)processedItems[key];
+                    }
+
+                    if (item == null)
+                        item = new MFCalendarItem(this.Calendar, this, this.Vault, result.ObjectVersion, result.Properties);
+                    else
+                    {
+                        item.ObjectVersion = result.ObjectVersion;
+                        item.Properties = result.Properties;
+                    }
+
+                    // Visible is reset first, because breakdown properties can hide the item inside
+                    // updateCalendarItem. Only items still visible afterwards go into _filteredItems.
+                    item.Visible = true;
+                    updateCalendarItem(item);
+
+                    _allItems.Add(key, item);
+                    if (item.Visible)
+                    {
+                        // Two results can produce the same key, for example two versions of one
+                        // object. The later one replaces the earlier one in _filteredItems, but
+                        // _allItems.Add throws on the duplicate.
+                        if(_filteredItems.ContainsKey(key))
+                            _filteredItems.Remove(key);
+                        _filteredItems.Add(key, item);
+                    }
                 }
 
-                // Visible is reset first, because breakdown properties can hide the item inside
-                // updateCalendarItem. Only items still visible afterwards go into _filteredItems.
-                item.Visible = true;
-                updateCalendarItem(item);
-
-                _allItems.Add(key, item);
-                if (item.Visible)
-                {
-                    // Two results can produce the same key, for example two versions of one
-                    // object. The later one replaces the earlier one in _filteredItems, but
-                    // _allItems.Add throws on the duplicate.
-                    if(_filteredItems.ContainsKey(key))
-                        _filteredItems.Remove(key);
-                    _filteredItems.Add(key, item);
+                foreach (BreakdownProperty bdp in BreakdownProperties){
+                    bdp.CleanUpOptions();
                 }
             }
-
-            foreach (BreakdownProperty bdp in BreakdownProperties){
-                bdp.CleanUpOptions();
+            finally
+            {
+                // Reset even when an item fails, so later breakdown changes notify again.
+                _loading = false;
             }
-
-            _loading = false;
             OnItemsChanged();
         }
 
@@ -1577,7 +1592,7 @@ namespace Jalnodex.MFCalendar
             bool success = false;
             int inc = 0;
             // A name clash makes the call fail, so the name gets " v1", " v2" and so on until it
-            // is accepted. Any other failure that keeps repeating keeps this loop running.
+            // is accepted. After 100 failed names the last failure is thrown to the caller.
             while (!success)
             {
                 try
@@ -1585,7 +1600,7 @@ namespace Jalnodex.MFCalendar
                     vTmp = this.Vault.ViewOperations.AddTemporarySearchView(vTmp, scTmp, null);
                     success = true;
                 }
-                catch
+                catch when (inc < 100)
                 {
                     inc++;
                     vTmp.Name = viewName + " v" + inc.ToString();

@@ -40,25 +40,13 @@ namespace Jalnodex.MFCalendar
 				FilterString = param.FilterString;
 			}
 
-			// Only the first and last month of the range are checked, so a gap in between does not
-			// trigger a new query.
+			// Every month of the range is checked, so a gap in between triggers a new query.
 			if (!IsDataAvailable(param))
 			{
 				lock (s_lock)
 				{
 					ICollection<MFObjectVersionAndProperties> values = baseMethod();
 					
-					foreach (MFObjectVersionAndProperties item in values)
-					{
-						// An item is filed under its start month and, if it ends in another month,
-						// its end month too; months in between get no entry.
-						UpdateItemsToCache(item.StartDate, item);
-						if (item.EndDate.HasValue && item.StartDate.Month != item.EndDate.Value.Month)
-						{
-							UpdateItemsToCache(item.EndDate.Value, item);
-						}
-					}
-
 					// Every month in the range gets at least an empty bucket, so it counts as
 					// loaded even when nothing matched.
 					monthDiff = GetMonthDiff(param.StartDate, param.EndDate);
@@ -77,6 +65,19 @@ namespace Jalnodex.MFCalendar
 							}
 							else if (!_DataCache[qryDate.Year].ContainsKey(qryDate.Month))
 								_DataCache[qryDate.Year].Add(qryDate.Month, new Dictionary<string, MFObjectVersionAndProperties>());
+						}
+					}
+
+					foreach (MFObjectVersionAndProperties item in values)
+					{
+						// An item is filed under every month from its start to its end that has a
+						// bucket. A month it only passes through and that was never searched gets no
+						// bucket, so it is still searched when it is shown.
+						for (int i = 0; i <= (item.EndDate.HasValue ? GetMonthDiff(item.StartDate, item.EndDate.Value) : 0); i++)
+						{
+							DateTime month = item.StartDate.AddMonths(i);
+							if (IsDataAvailable(month, month))
+								UpdateItemsToCache(month, item);
 						}
 					}
 				}
@@ -143,7 +144,13 @@ namespace Jalnodex.MFCalendar
 	
 		public bool IsDataAvailable(FilterParam param)
 		{
-			return IsDataAvailable(param.StartDate, param.EndDate);
+			for (int i = 0; i <= GetMonthDiff(param.StartDate, param.EndDate); i++)
+			{
+				DateTime month = param.StartDate.AddMonths(i);
+				if (!IsDataAvailable(month, month))
+					return false;
+			}
+			return true;
 		}
 
 		public bool IsDataAvailable(DateTime startDate, DateTime endDate)
@@ -169,11 +176,13 @@ namespace Jalnodex.MFCalendar
 			{
 				if(item.EndDate.HasValue)
 				{
-					// Falls back to the end date's year and month when the start bucket is absent;
-					// any lookup failure is ignored and leaves the item cached.
-					var yearDict = _DataCache.ContainsKey(item.StartDate.Year) ? _DataCache[item.StartDate.Year] : _DataCache[item.EndDate.Value.Year];
-					var monthDic = yearDict.ContainsKey(item.StartDate.Month) ? yearDict[item.StartDate.Month]: yearDict[item.EndDate.Value.Month];
-					monthDic.Remove(item.ObjKey);
+					// Removed from every month bucket from its start to its end that exists.
+					for (int i = 0; i <= GetMonthDiff(item.StartDate, item.EndDate.Value); i++)
+					{
+						DateTime month = item.StartDate.AddMonths(i);
+						if (IsDataAvailable(month, month))
+							_DataCache[month.Year][month.Month].Remove(item.ObjKey);
+					}
 				}
 				else
 				{

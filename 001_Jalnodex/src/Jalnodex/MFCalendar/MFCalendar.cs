@@ -40,22 +40,25 @@ namespace Jalnodex.MFCalendar
         {
             if (DialogResult.OK == MessageBox.Show("Are you sure you want to delete the selected item(s)?", "Delete?", MessageBoxButtons.OKCancel))
             {
+                bool deleted = true;
                 // Every selected item must be an MFCalendarItem, or the foreach cast throws.
                 foreach (MFCalendarItem item in GetSelectedItems())
                 {
                     try
                     {
                         // The object is removed from the vault before its map entry is updated. A
-                        // failure on one item is swallowed, so the remaining items are still
+                        // failure on one item is shown, and the remaining items are still
                         // processed.
                         item.Vault.ObjectOperations.RemoveObject(item.ObjID);
                         item.ClassMap.UpdateClassMapItem(item.ObjVer,true);
                     }
-                    catch {
+                    catch (System.Exception ex) {
+                        deleted = false;
+                        MessageBox.Show(ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
-                // Returns true once confirmed, even if some removals failed.
-                return true;
+                // Returns true once confirmed and every removal succeeded.
+                return deleted;
             }
             else
                 return false;
@@ -88,6 +91,15 @@ namespace Jalnodex.MFCalendar
             {
                 base.OnKeyDown(e);
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         protected override void OnItemDoubleClick(CalendarItemEventArgs e)

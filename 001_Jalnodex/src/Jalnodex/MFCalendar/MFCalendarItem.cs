@@ -26,7 +26,7 @@ namespace Jalnodex.MFCalendar
 
 		/// <summary>
 		/// This overload leaves the class map unset, so ClassMap is null and the resize overrides
-		/// would throw when they read CanSpanMultipleDays.
+		/// leave the zones to the base calendar item.
 		/// </summary>
 		public MFCalendarItem(Calendar calendar, ObjectVersionAndProperties objectVersionAndProps) : base(calendar)
 		{
@@ -58,7 +58,7 @@ namespace Jalnodex.MFCalendar
 		public ObjectVersion ObjectVersion
 		{
 			get { return _ov; }
-			set { _ov = value; }
+			set { _ov = value; updateLockedState(); }
 		}
 
 		public PropertyValues Properties
@@ -107,12 +107,14 @@ namespace Jalnodex.MFCalendar
 		{
 			_ov = objectVersion;
 			_props = properties;
+			updateLockedState();
 		}
 
 		public void Update(ObjectVersionAndProperties objectVersionAndProps)
 		{
 			_ov = objectVersionAndProps.VersionData;
 			_props = objectVersionAndProps.Properties;
+			updateLockedState();
 		}
 
 
@@ -160,7 +162,7 @@ namespace Jalnodex.MFCalendar
 		{
 			// A single-day class shown on the day top or across several days cannot be stretched,
 			// so the resize zone is reported as absent.
-			if ((IsOnDayTop || Calendar.DaysMode == CalendarDaysMode.Multiple) && !this.ClassMap.CanSpanMultipleDays)
+			if ((IsOnDayTop || Calendar.DaysMode == CalendarDaysMode.Multiple) && this.ClassMap != null && !this.ClassMap.CanSpanMultipleDays)
 				return false;
 
 			return base.ResizeStartDateZone(p);
@@ -170,7 +172,7 @@ namespace Jalnodex.MFCalendar
 		public override bool ResizeEndDateZone(System.Drawing.Point p)
 		{
 			// Same rule as for the start date, so neither edge can be dragged.
-			if ((IsOnDayTop || Calendar.DaysMode == CalendarDaysMode.Multiple) && !this.ClassMap.CanSpanMultipleDays)
+			if ((IsOnDayTop || Calendar.DaysMode == CalendarDaysMode.Multiple) && this.ClassMap != null && !this.ClassMap.CanSpanMultipleDays)
 				return false;
 
 			return base.ResizeEndDateZone(p);

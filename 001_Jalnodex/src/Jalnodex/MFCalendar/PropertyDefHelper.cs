@@ -26,8 +26,8 @@ namespace Jalnodex.MFCalendar
         }
 
         /// <summary>
-        /// ClassID is set after the vault so the list can be filtered at once; the list fills only
-        /// when ClassID changes.
+        /// ClassID is set after the vault so the list can be filtered at once; the list fills when
+        /// the vault or ClassID changes.
         /// </summary>
         public PropertyDefHelper(Vault vault, int classID)
             : this(vault)
@@ -51,6 +51,7 @@ namespace Jalnodex.MFCalendar
                     _v = value;
                     loadClasses();
                     loadVaultProperties();
+                    updatePropertyList();
                 }
             }
         }

@@ -72,7 +72,6 @@ namespace Jalnodex.MFCalendar
             colorDialog.Color = btn.BackColor;
             colorDialog.ShowDialog();
             btn.BackColor = colorDialog.Color;
-            MessageBox.Show(btn.Name);
             // The control name decides which colour to store, and the colour is kept only when its
             // part is enabled.
             if (btn.Name == "textColorButton" && _rule.ApplyText) _rule.Style.TextColor = btn.BackColor;
@@ -95,8 +94,9 @@ namespace Jalnodex.MFCalendar
             borderColorButton.Enabled = cb.Checked;
             borderColorButton.BackColor = (cb.Checked) ? _rule.Style.BorderColor : _default.BorderColor;
 
-            // Ticking the border box opens the colour picker at once; text and fill do not.
-            if (cb.Checked) colorButtonClick(borderColorButton, null);
+            // Ticking the border box opens the colour picker at once; text and fill do not. A tick
+            // that loadRule sets before the dialog is shown opens nothing.
+            if (cb.Checked && Visible) colorButtonClick(borderColorButton, null);
         }
         private void fillCheckbox_CheckedChanged(object sender, EventArgs e)
         {

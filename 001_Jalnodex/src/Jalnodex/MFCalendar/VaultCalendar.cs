@@ -61,6 +61,7 @@ namespace Jalnodex.MFCalendar
 
         private Timer _refreshTimer = new Timer();
         private Timer _advanceTimer = new Timer();
+        private bool _timersHooked = false;
 
         private MFCalendarSettings _settings = new MFCalendarSettings();
 
@@ -615,9 +616,24 @@ namespace Jalnodex.MFCalendar
                 // external entities.
                 var readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
                 var reader = XmlReader.Create(fs, readerSettings);
-                var cv = (CalendarView)xs.Deserialize(reader);
-                reader.Close();
-                fs.Close();
+                CalendarView cv;
+                // A file that is not an exported view is refused with a message, and the file is
+                // closed either way.
+                try
+                {
+                    cv = (CalendarView)xs.Deserialize(reader);
+                }
+                catch (InvalidOperationException)
+                {
+                    MessageBox.Show("The file is not an exported calendar view.", "Import View", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    ofd.Dispose();
+                    return;
+                }
+                finally
+                {
+                    reader.Close();
+                    fs.Close();
+                }
                 // The imported view is attached to this calendar and made personal. It gets new
                 // Guids so it cannot overwrite an existing stored view.
                 cv.VaultCalendar = this;
@@ -660,24 +676,29 @@ namespace Jalnodex.MFCalendar
                 catch (Exception) { }
 
                 // Each refresh tick first syncs the view list from the vault and then reloads
-                // every view's items.
-                _refreshTimer.Tick += (sender, e) =>
-                {
-                    updateViews();
-                    Refresh();
-                };
+                // every view's items. The ticks are hooked on the first load only, so a later
+                // Reload does not add them again.
+                if (!_timersHooked)
+                    _refreshTimer.Tick += (sender, e) =>
+                    {
+                        updateViews();
+                        Refresh();
+                    };
                 StartRefreshInterval();
 
+                Settings.PropertyChanged -= SettingsChanged;
                 Settings.PropertyChanged += SettingsChanged;
 
                 // The timer ticks every 60 000 ms, which is once a minute, so the 00:00 check in
                 // autoAdvance is reached about once per day.
                 _advanceTimer.Interval = 1000 * 60;
-                _advanceTimer.Tick += (sender, e) =>
-                {
-                    autoAdvance();
-                };
+                if (!_timersHooked)
+                    _advanceTimer.Tick += (sender, e) =>
+                    {
+                        autoAdvance();
+                    };
                 _advanceTimer.Start();
+                _timersHooked = true;
             }
         }
 

@@ -31,7 +31,7 @@ namespace Jalnodex.MFCalendar
         }
         public CalendarItemStyle Style
         {
-            // May be null; ApplyStyle and Clone read it without checking.
+            // May be null; ApplyStyle reads it without checking.
             get { return _style; }
             set { _style = value; }
         }
@@ -85,7 +85,7 @@ namespace Jalnodex.MFCalendar
             WorkflowStateStyleRule rule = new WorkflowStateStyleRule();
             
             // The style is cloned so the copy's colours can change apart from the original.
-            rule.Style = this._style.Clone();
+            rule.Style = this._style == null ? null : this._style.Clone();
             rule.Workflow = this._workflow;
             rule.State = this._state;
             rule.ApplyText = this._text;

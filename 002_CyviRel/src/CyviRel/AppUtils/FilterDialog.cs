@@ -598,6 +598,11 @@ namespace CyviRel.AppUtils
 			// 
 			this.FileSizeMinBox.Enabled = false;
 			this.FileSizeMinBox.Location = new System.Drawing.Point(236, 63);
+			this.FileSizeMinBox.Maximum = new decimal(new int[] {
+            9999999,
+            0,
+            0,
+            0});
 			this.FileSizeMinBox.Name = "FileSizeMinBox";
 			this.FileSizeMinBox.Size = new System.Drawing.Size(162, 20);
 			this.FileSizeMinBox.TabIndex = 45;

@@ -28,12 +28,14 @@ namespace CyviRel.AppUtils
         /// </summary>
         public static Vault GetVault()
         {
-            VaultSelectionDialog selDialog = new VaultSelectionDialog();
-            selDialog.ShowDialog();
-            if (selDialog.VaultConnection != null)
-                return selDialog.VaultConnection.BindToVault(IntPtr.Zero, true, true);
-            else 
-                return null;
+            using (VaultSelectionDialog selDialog = new VaultSelectionDialog())
+            {
+                selDialog.ShowDialog();
+                if (selDialog.VaultConnection != null)
+                    return selDialog.VaultConnection.BindToVault(IntPtr.Zero, true, true);
+                else 
+                    return null;
+            }
         }
 
         public static Vault GetVault(string guid)

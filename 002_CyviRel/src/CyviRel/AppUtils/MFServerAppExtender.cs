@@ -32,30 +32,31 @@ namespace CyviRel.AppUtils
         public static bool PromptConnect(this CyviRelServerApplication mf, bool administrative)
         {
             MFServerConnectionProperties properties = new MFServerConnectionProperties();
-            MFServerConnectionPropertiesDialog dialog = new MFServerConnectionPropertiesDialog(mf, properties);
-
-            DialogResult result;
-
-            while (true)
+            using (MFServerConnectionPropertiesDialog dialog = new MFServerConnectionPropertiesDialog(mf, properties))
             {
-                result = dialog.ShowDialog();
+                DialogResult result;
 
-                if (result == DialogResult.OK)
+                while (true)
                 {
-                    try
+                    result = dialog.ShowDialog();
+
+                    if (result == DialogResult.OK)
                     {
-                        if (PromptConnect(mf, properties, administrative))
-                            return true;
+                        try
+                        {
+                            if (PromptConnect(mf, properties, administrative))
+                                return true;
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "M-Files", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            continue;
+                        }
                     }
-                    catch (Exception ex)
+                    else
                     {
-                        MessageBox.Show(ex.Message, "M-Files", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                        continue;
+                        return false;
                     }
-                }
-                else
-                {
-                    return false;
                 }
             }
         }
@@ -67,67 +68,68 @@ namespace CyviRel.AppUtils
         public static bool PromptConnect(this CyviRelServerApplication mf, MFServerConnectionProperties properties, bool administrative)
         {
             MFAuthCredentials creds = properties.LastUsedCredentials;
-            MFLoginForm dialog = new MFLoginForm(properties, creds);
-
-            bool sspiAttempted = false;
-
-            while (true)
+            using (MFLoginForm dialog = new MFLoginForm(properties, creds))
             {
-                // handle windows authentication here
-                // no point in trying it more than once
-                if (creds.AuthType == MFAuthType.MFAuthTypeLoggedOnWindowsUser && !sspiAttempted)
+                bool sspiAttempted = false;
+
+                while (true)
                 {
-                    sspiAttempted = true;
-                    try
+                    // handle windows authentication here
+                    // no point in trying it more than once
+                    if (creds.AuthType == MFAuthType.MFAuthTypeLoggedOnWindowsUser && !sspiAttempted)
                     {
-                        if (administrative)
-                            mf.ConnectAdministrative(properties, creds);
-                        else
-                            mf.Connect(properties, creds);
-
-                        return true;
-                    }
-                    catch (Exception ex)
-                    {
-                        // Failed logons are told apart only by this message text, so a localized
-                        // or reworded message is treated as a real error.
-                        if (!ex.Message.Contains("The logon attempt failed"))
-                            throw ex;
-                        // else go on
-                    }
-                }
-
-                // The same form is reused, so it writes into creds and the loop retries with what
-                // the user entered.
-                DialogResult result = dialog.ShowDialog();
-                if (result == DialogResult.OK)
-                {
-                    try
-                    {
-                        if (administrative)
-                            mf.ConnectAdministrative(properties, creds);
-                        else
-                            mf.Connect(properties, creds);
-
-                        return true;
-                    }
-                    catch (Exception ex)
-                    {
-                        if (ex.Message.Contains("The logon attempt failed"))
+                        sspiAttempted = true;
+                        try
                         {
-                            MessageBox.Show(ex.Message, "M-Files", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            if (administrative)
+                                mf.ConnectAdministrative(properties, creds);
+                            else
+                                mf.Connect(properties, creds);
+
+                            return true;
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            throw ex;
+                            // Failed logons are told apart only by this message text, so a localized
+                            // or reworded message is treated as a real error.
+                            if (!ex.Message.Contains("The logon attempt failed"))
+                                throw ex;
+                            // else go on
                         }
-                        // A failed logon reopens the dialog; Cancel returns false.
-                        continue;
                     }
-                }
-                else
-                {
-                    return false;
+
+                    // The same form is reused, so it writes into creds and the loop retries with what
+                    // the user entered.
+                    DialogResult result = dialog.ShowDialog();
+                    if (result == DialogResult.OK)
+                    {
+                        try
+                        {
+                            if (administrative)
+                                mf.ConnectAdministrative(properties, creds);
+                            else
+                                mf.Connect(properties, creds);
+
+                            return true;
+                        }
+                        catch (Exception ex)
+                        {
+                            if (ex.Message.Contains("The logon attempt failed"))
+                            {
+                                MessageBox.Show(ex.Message, "M-Files", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            }
+                            else
+                            {
+                                throw ex;
+                            }
+                            // A failed logon reopens the dialog; Cancel returns false.
+                            continue;
+                        }
+                    }
+                    else
+                    {
+                        return false;
+                    }
                 }
             }
         }
@@ -177,20 +179,23 @@ namespace CyviRel.AppUtils
 
                 // A missing key gives null and the loop throws, which the catch turns into an
                 // empty list; one bad entry also ends reading, keeping the servers read before it.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(path, false);
-
-                foreach (string subkeyname in key.GetSubKeyNames())
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path, false))
                 {
-                    RegistryKey subkey = key.OpenSubKey(subkeyname);
-                    MFServerConnectionProperties serverProperties = new MFServerConnectionProperties();
-                    serverProperties.Alias = subkeyname;
-                    serverProperties.Host = (string)subkey.GetValue("NetworkAddress");
-                    serverProperties.Endpoint = (string)subkey.GetValue("Endpoint");
-                    serverProperties.Protocol = (string)subkey.GetValue("ProtocolSequence");
-                    // Assumes the value is stored as a DWORD; another type throws and stops
-                    // reading.
-                    serverProperties.AuthType = (MFAuthType)subkey.GetValue("Authentication");
-                    servers.Add(serverProperties);
+                    foreach (string subkeyname in key.GetSubKeyNames())
+                    {
+                        using (RegistryKey subkey = key.OpenSubKey(subkeyname))
+                        {
+                            MFServerConnectionProperties serverProperties = new MFServerConnectionProperties();
+                            serverProperties.Alias = subkeyname;
+                            serverProperties.Host = (string)subkey.GetValue("NetworkAddress");
+                            serverProperties.Endpoint = (string)subkey.GetValue("Endpoint");
+                            serverProperties.Protocol = (string)subkey.GetValue("ProtocolSequence");
+                            // Assumes the value is stored as a DWORD; another type throws and stops
+                            // reading.
+                            serverProperties.AuthType = (MFAuthType)subkey.GetValue("Authentication");
+                            servers.Add(serverProperties);
+                        }
+                    }
                 }
             }
             catch (Exception)

@@ -73,11 +73,13 @@ namespace CyviRel.AppUtils
         /// </summary>
         public MFServerConnectionProperties PromptEditServerConnection(MFServerConnectionProperties serverProps)
         {
-            MFServerConnectionPropertiesDialog dialog = new MFServerConnectionPropertiesDialog(_mf, serverProps);
-            if (dialog.ShowDialog() == DialogResult.OK)
-                return serverProps;
-            else
-                return null;
+            using (MFServerConnectionPropertiesDialog dialog = new MFServerConnectionPropertiesDialog(_mf, serverProps))
+            {
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    return serverProps;
+                else
+                    return null;
+            }
         }
         
         public bool PromptRemoveConnection(MFServerConnectionProperties serverProps)

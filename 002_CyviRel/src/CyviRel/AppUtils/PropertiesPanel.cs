@@ -81,7 +81,8 @@ namespace CyviRel.AppUtils
 				base.Font = value;
 				// "Ag" has both an ascender and a descender, so its height covers a full line of
 				// text.
-				_labelHeight = (int)this.CreateGraphics().MeasureString("Ag", Font).Height;
+				using (Graphics g = this.CreateGraphics())
+					_labelHeight = (int)g.MeasureString("Ag", Font).Height;
 			}
 		}
 		public int VisibleHeight
@@ -120,7 +121,9 @@ namespace CyviRel.AppUtils
 			// so drawing order sets vertical position.
 			calculateLayout(e.Graphics);
 
-			RectangleF titleRect = drawMultiLineValue(e.Graphics, _ov.Title, 0,new Font(Font,FontStyle.Bold));
+			RectangleF titleRect;
+			using (Font titleFont = new Font(Font,FontStyle.Bold))
+				titleRect = drawMultiLineValue(e.Graphics, _ov.Title, 0,titleFont);
 
 			drawValue(e.Graphics, _info, 0,true);
 			int col = 1;
@@ -164,8 +167,8 @@ namespace CyviRel.AppUtils
 
 			float ratioVal = (_widestVal ) / (_widestLabel + _widestVal);
 
-			_labelWidth = (int) ratioVal * _colWidth;
-			_labelWidth = Math.Max(_labelWidth, MinColWidth);
+			_labelWidth = (int) (ratioVal * _colWidth);
+			_labelWidth = Math.Max(_labelWidth, MinLabelWidth);
 			_labelWidth = (int) Math.Min(_labelWidth, _widestLabel - _textMargin.Horizontal);
 			_labelWidth = Math.Min(_labelWidth, _colWidth - MinValueWidth - _textMargin.Horizontal);
 
@@ -211,7 +214,9 @@ namespace CyviRel.AppUtils
 			// Labels get a colon appended and are cut with an ellipsis when too wide.
 			string shrunkLabel = shrinkToFit(g, label, width,":");
 			
-			g.DrawString(shrunkLabel, Font, new SolidBrush(ColorTranslator.FromHtml("#666666")), r,format);
+			using (SolidBrush brush = new SolidBrush(ColorTranslator.FromHtml("#666666")))
+				g.DrawString(shrunkLabel, Font, brush, r,format);
+			format.Dispose();
 
 			if (fullLine)
 			{
@@ -295,11 +300,11 @@ namespace CyviRel.AppUtils
 		RectangleF multiLineR(PointF p, float width, string text, Font font)
 		{
 
-			Graphics g = this.CreateGraphics();
-
 			width -= _textMargin.Horizontal;
 			// Height is measured with wrapping at the reduced width.
-			float h = g.MeasureString(text, font, (int)width).Height;
+			float h;
+			using (Graphics g = this.CreateGraphics())
+				h = g.MeasureString(text, font, (int)width).Height;
 			return new RectangleF(p.X + _textMargin.Left, p.Y + _textMargin.Top, width, h + _textMargin.Bottom);
 		}
 		string shrinkToFit(Graphics g,string s, float width,string append)
@@ -385,6 +390,7 @@ namespace CyviRel.AppUtils
 					}
 
 				}
+				g.Dispose();
 
 				// For example, "Document    ID 42, version 3".
 				_info = className + "    ID " + _ov.ObjVer.ID.ToString() +  ", version " + _ov.ObjVer.Version.ToString();

@@ -13,12 +13,13 @@ namespace CyviRel.AppUtils
 		/// </summary>
 		/// <param name="v">The Vault object being extended.</param>
 		/// <param name="s">The search conditions</param>
-		/// <returns>The search results, or an empty result list if every attempt failed.</returns>
+		/// <returns>The search results; the last failure is thrown if every attempt failed.</returns>
 		public static ObjectSearchResults Search(this Vault v, SearchConditions s)
 		{
 			// Keeps retrying any failure every 50 milliseconds for about five seconds, then
-			// returns an empty result instead of throwing.
+			// throws the last failure.
 			DateTime t = DateTime.Now;
+			Exception error = null;
 			while (t.AddSeconds(5) > DateTime.Now)
 			{
 				try
@@ -26,11 +27,10 @@ namespace CyviRel.AppUtils
 					return v.ObjectSearchOperations.SearchForObjectsByConditions( s,
 						MFSearchFlags.MFSearchFlagNone, false);
 				}
-				catch (Exception ) { }
+				catch (Exception ex) { error = ex; }
 				Thread.Sleep(50);
 			}
-			ObjectSearchResults results = new ObjectSearchResults();
-			return results;
+			throw error;
 		}
 		/// <summary>
 		/// Executes the search and returns the first object found.
@@ -81,23 +81,26 @@ namespace CyviRel.AppUtils
 
 
 		/// <summary>
-		/// The cache is static and is filled on the first call, so later calls with another vault
-		/// get the first vault's definitions.
+		/// The cache is static and holds one vault's definitions; a call with another vault fills
+		/// it again. It is stored only once it is complete.
 		/// </summary>
 		static IDictionary<int, PropertyDef> _propertyDefs = null;
+		static Vault _propertyDefsVault = null;
 		public static IDictionary<int, PropertyDef> GetVaultProperties(this Vault v)
 		{
-			if (_propertyDefs == null)
+			if (_propertyDefs == null || _propertyDefsVault != v)
 			{
-				_propertyDefs = new Dictionary<int, PropertyDef>();
+				IDictionary<int, PropertyDef> propertyDefs = new Dictionary<int, PropertyDef>();
 				PropertyDefs defs = v.PropertyDefOperations.GetPropertyDefs();
 				foreach (PropertyDef def in defs)
 				{
 					// Add throws if an ID appears twice.
-					_propertyDefs.Add(def.ID, def);
+					propertyDefs.Add(def.ID, def);
 				}
 
 				defs = null;
+				_propertyDefs = propertyDefs;
+				_propertyDefsVault = v;
 			}
 			return _propertyDefs;
 		}
