@@ -181,6 +181,7 @@ namespace CyviRel.Tests
                 Find<CheckBox>("ContainsFilesCheckBox").Checked = false;
                 Find<CheckBox>("ContainsFilesCheckBox").Checked = true;
                 Assert.True(Find<TextBox>("FileNameTextBox").Enabled);
+                Find<NumericUpDown>("FileSizeMinBox").Value = 500;
 
                 Answer<FilterDialog>(f => Click(f, "OkButton"));
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());

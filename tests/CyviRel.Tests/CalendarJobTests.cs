@@ -38,6 +38,9 @@ namespace CyviRel.Tests
             Answer<CalendarViewEditor>(f => { f.Controls.Find("NameInput", true)[0].Text = "Renamed"; Click(f, "okButton"); });
             VC.ShowEditViewDialog(view);
             Assert.Equal("Renamed", new VaultCalendar(Vault, new MFCalendar()).Views.Single().Name);
+            Answer<CalendarViewEditor>(f => f.Close());
+            VC.ShowEditViewDialog(view);
+            Assert.False(view.InEditMode);
 
             AnswerMessage("OK");
             VC.DeleteView(view);

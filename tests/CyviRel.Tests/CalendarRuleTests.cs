@@ -66,6 +66,20 @@ namespace CyviRel.Tests
             cache.RemoveItemFromCache(span);
             Assert.Empty(cache.GetOrAdd(new FilterParam(new DateTime(2026, 12, 1), new DateTime(2026, 12, 31), "", true), () => throw new Exception("no search")));
             Assert.Equal(13, cache.GetMonthDiff(new DateTime(2026, 12, 31), new DateTime(2028, 1, 1)));
+
+            // A three-month item is filed under its middle month and removed from all three; a
+            // month it only reaches, never searched, still gets searched.
+            cache = new ClassMapCache();
+            span = Entry("l", new DateTime(2027, 2, 20), new DateTime(2027, 4, 10));
+            cache.GetOrAdd(new FilterParam(new DateTime(2027, 2, 1), new DateTime(2027, 3, 31), "", true), () => new Collection<MFObjectVersionAndProperties> { span });
+            Assert.Single(cache.GetOrAdd(new FilterParam(new DateTime(2027, 3, 1), new DateTime(2027, 3, 5), "", true), () => throw new Exception("no search")));
+            Assert.False(cache.IsDataAvailable(new DateTime(2027, 4, 1), new DateTime(2027, 4, 1)));
+            int searches = 0;
+            cache.GetOrAdd(new FilterParam(new DateTime(2027, 5, 1), new DateTime(2027, 5, 31), "", true), () => { searches++; return new Collection<MFObjectVersionAndProperties>(); });
+            cache.GetOrAdd(new FilterParam(new DateTime(2027, 3, 1), new DateTime(2027, 5, 31), "", true), () => { searches++; return new Collection<MFObjectVersionAndProperties> { span }; });
+            Assert.Equal(2, searches);
+            cache.RemoveItemFromCache(span);
+            Assert.Empty(cache.GetOrAdd(new FilterParam(new DateTime(2027, 2, 1), new DateTime(2027, 4, 30), "", true), () => throw new Exception("no search")));
         }
 
         [Fact]
@@ -78,6 +92,14 @@ namespace CyviRel.Tests
             Assert.Contains("property:1001 GreaterThanOrEqual Date:2027-01-01", filter);
             Assert.Contains("property:1001 LessThanOrEqual Date:2027-01-31", filter);
             Assert.Contains("property:100 Equal Lookup:1", filter);
+
+            // A held last month moves the end to the last day of the month before.
+            bool loaded = false;
+            map.ItemsChanged += (s, e) => loaded = true;
+            map.SetScope(new DateTime(2027, 4, 1), new DateTime(2027, 4, 30), map.BaseFilter);
+            WaitFor(() => loaded);
+            map.SetScope(new DateTime(2027, 3, 1), new DateTime(2027, 4, 30), map.BaseFilter);
+            Assert.Contains("property:1001 LessThanOrEqual Date:2027-03-31", map.Filter.GetAsExportedSearchString(MFSearchFlags.MFSearchFlagNone));
             Assert.Contains("status:Deleted Equal Boolean:false", filter);
         }
 
@@ -157,18 +179,35 @@ namespace CyviRel.Tests
         }
 
         [Fact]
+        public void AMapWhoseSearchFailsIsMarkedInTheTree()
+        {
+            ClassMap map = AddMap(1, m => m.CustomFilter = "anyfield:0 Equal Text:room");
+            CalendarViewTree tree = Tree;
+            WaitFor(() => tree.Nodes[0].Nodes[0].Text.EndsWith("!"));
+            Assert.True(map.LoadError);
+            Assert.Empty(Items);
+        }
+
+        [Fact]
         public void LoadingCountsMapsAndViewsBeforeProgressIsDone()
         {
             var view = new CalendarView(VC, "Work");
             view.ClassMaps.Add(new ClassMap(view) { ClassID = 1 });
             view.ClassMaps.Add(new ClassMap(view) { ClassID = 2 });
             VC.Views.Add(view);
+            // A view whose only map the user cannot see loads at once.
+            var hidden = new CalendarView(VC, "Hidden");
+            hidden.ClassMaps.Add(new ClassMap(hidden) { ClassID = 999, Name = "Hidden" });
+            VC.Views.Add(hidden);
             var progress = new List<int>();
             VC.ProgressChanged += (s, e) => progress.Add(VC.Progress);
             Window.ShowDate(new DateTime(2026, 12, 14), CalendarAdvanceMode.Week);
             WaitFor(() => !VC.IsLoading);
-            Assert.Equal(new[] { 0, 100 }, progress);
+            // The hidden view is done at once, so progress starts above 0.
+            Assert.True(progress.First() > 0);
+            Assert.Equal(100, progress.Last());
             Assert.Equal(2, view.ItemsLoadedCount);
+            Assert.False(hidden.IsLoading);
             view.Active = false;
             Assert.Equal(100, view.Progress);
         }
@@ -227,6 +266,20 @@ namespace CyviRel.Tests
             map.SaveDates(item);
             Assert.StartsWith("'Meeting' ClassMap items cannot have start and stop times.", message);
             Assert.Equal("2026-12-10", Stored(103, 2, 1001));
+        }
+
+        [Fact]
+        public void ItemsFollowTheirVersionsLockAndResizeWithoutAMap()
+        {
+            ObjVer objVer = Vault.ObjectOperations.GetLatestObjVer(new ObjID { Type = 103, ID = 2 }, false, false);
+            var item = new MFCalendarItem(Calendar, Vault.ObjectOperations.GetObjectVersionAndProperties(objVer, false));
+            Assert.True(item.Locked);
+            item.Update(Vault.ObjectOperations.GetObjectVersionAndProperties(Vault.ObjectOperations.CheckOut(objVer.ObjID).ObjVer, false));
+            Assert.False(item.Locked);
+
+            Window.ShowDate(new DateTime(2026, 12, 1), CalendarAdvanceMode.Month);
+            Assert.False(item.ResizeStartDateZone(Point.Empty));
+            Assert.False(item.ResizeEndDateZone(Point.Empty));
         }
 
         [Fact]

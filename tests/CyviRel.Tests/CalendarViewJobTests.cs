@@ -43,6 +43,15 @@ namespace CyviRel.Tests
             WaitFor(() => !Items.Any());
             NodeMenu(MapNode.Nodes[0], "Select All");
             WaitFor(() => Items.Count() == 2);
+
+            // A stored filter on a property the user cannot see offers no other property.
+            ClassMap map = (ClassMap)MapNode.Tag;
+            using (var editor = new BreakdownPropertyEditor(map, new BreakdownProperty(map) { PropertyID = 9999 }))
+            {
+                var combo = (ComboBox)editor.Controls["propertyCombo"];
+                Assert.False(combo.Enabled);
+                Assert.Empty(combo.Items);
+            }
         }
 
         [Fact]
@@ -56,6 +65,8 @@ namespace CyviRel.Tests
             NodeMenu(ValueNode("bob"), "Edit Style...");
             WaitFor(() => Item("Design review").BackgroundColor == Color.LightGray);
             Assert.Equal(Color.LightGray, Item("Kick-off meeting").BackgroundColor);
+            ((BreakdownValue)ValueNode("bob").Tag).StyleRule.Style.FillColorBottom = Color.Blue;
+            WaitFor(() => Item("Design review").BackgroundColor == Color.Blue);
             NodeMenu(MapNode.Nodes[0], "Apply Styles");
             WaitFor(() => Item("Design review").BackgroundColor == Color.Red);
         }
@@ -115,6 +126,19 @@ namespace CyviRel.Tests
             });
             map.View.ShowEditClassMapDialog(map);
             Assert.Equal(new[] { "0", "100", "1001", "1003", "1014" }, properties);
+
+            // With no class chosen, every property definition is listed.
+            int listed = 0;
+            Answer<ClassMapEditor>(editor =>
+            {
+                Click(editor, "PropertyHelperButton");
+                var helper = Application.OpenForms.OfType<PropertyDefHelper>().Single();
+                listed = ((ListView)helper.Controls.Find("propListView", true)[0]).Items.Count;
+                helper.Close();
+                Click(editor, "cancelButton");
+            });
+            map.View.ShowAddClassMapDialog();
+            Assert.Equal(Vault.PropertyDefOperations.GetPropertyDefs().Count, listed);
         }
 
         [Fact]
@@ -133,6 +157,16 @@ namespace CyviRel.Tests
             Assert.NotEqual(VC.Views[0].Guid, VC.Views[1].Guid);
             Assert.NotEqual(VC.Views[0].ClassMaps[0].Guid, VC.Views[1].ClassMaps[0].Guid);
             Assert.Equal(2, new VaultCalendar(Vault, new MFCalendar()).Views.Count);
+
+            // A file that is not an exported view is refused.
+            File.WriteAllText(file, "<Notes />");
+            string message = null;
+            AnswerFileDialog(file);
+            AnswerMessage("OK", m => message = m);
+            Tree.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Import...").PerformClick();
+            File.Delete(file);
+            Assert.Equal("The file is not an exported calendar view.", message);
+            Assert.Equal(2, VC.Views.Count);
         }
 
         [Fact]
