@@ -227,6 +227,7 @@ namespace CyviRel.Tests
             Assert.Contains(view.Guid, Names(storage.GetNamedValues(MFNamedValueType.MFUserDefinedValue, "CyviRel.Calendar.Views.User-1")));
             VC.deleteView(view);
             Assert.Empty(Names(storage.GetNamedValues(MFNamedValueType.MFUserDefinedValue, "CyviRel.Calendar.Views.User-1")));
+            Assert.Equal("", new CalendarView().VaultGuid);
         }
 
         [Fact]

@@ -77,8 +77,9 @@ namespace Jalnodex.MFCalendar
 
 		private Collection<ClassMap> _maps = new Collection<ClassMap>();
 
+		// The range starts open at both ends, so From or To may be set first.
 		private DateTime _from;
-		private DateTime _to;
+		private DateTime _to = DateTime.MaxValue;
 		private string _filter;
 	}
 }
