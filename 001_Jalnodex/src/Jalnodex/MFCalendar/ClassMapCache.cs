@@ -70,15 +70,10 @@ namespace Jalnodex.MFCalendar
 
 					foreach (MFObjectVersionAndProperties item in values)
 					{
-						// An item is filed under every month from its start to its end that has a
-						// bucket. A month it only passes through and that was never searched gets no
+						// A month the item only passes through and that was never searched gets no
 						// bucket, so it is still searched when it is shown.
-						for (int i = 0; i <= (item.EndDate.HasValue ? GetMonthDiff(item.StartDate, item.EndDate.Value) : 0); i++)
-						{
-							DateTime month = item.StartDate.AddMonths(i);
-							if (IsDataAvailable(month, month))
-								UpdateItemsToCache(month, item);
-						}
+						foreach (DateTime month in HeldMonths(item))
+							UpdateItemsToCache(month, item);
 					}
 				}
 			}
@@ -165,6 +160,19 @@ namespace Jalnodex.MFCalendar
 			}
 		}
 
+		/// <summary>
+		/// The months from the item's start to its end, or its start month alone, that have a bucket.
+		/// </summary>
+		private IEnumerable<DateTime> HeldMonths(MFObjectVersionAndProperties item)
+		{
+			for (int i = 0; i <= (item.EndDate.HasValue ? GetMonthDiff(item.StartDate, item.EndDate.Value) : 0); i++)
+			{
+				DateTime month = item.StartDate.AddMonths(i);
+				if (IsDataAvailable(month, month))
+					yield return month;
+			}
+		}
+
 		public void ClearCache()
 		{
 			_DataCache.Clear();
@@ -174,20 +182,8 @@ namespace Jalnodex.MFCalendar
 		{
 			try
 			{
-				if(item.EndDate.HasValue)
-				{
-					// Removed from every month bucket from its start to its end that exists.
-					for (int i = 0; i <= GetMonthDiff(item.StartDate, item.EndDate.Value); i++)
-					{
-						DateTime month = item.StartDate.AddMonths(i);
-						if (IsDataAvailable(month, month))
-							_DataCache[month.Year][month.Month].Remove(item.ObjKey);
-					}
-				}
-				else
-				{
-					_DataCache[item.StartDate.Year][item.StartDate.Month].Remove(item.ObjKey);
-				}
+				foreach (DateTime month in HeldMonths(item))
+					_DataCache[month.Year][month.Month].Remove(item.ObjKey);
 			}
 			catch (Exception)
 			{
