@@ -1067,8 +1067,8 @@ namespace Jalnodex.MFCalendar
 
             PropertyValues pvals = new PropertyValues();
             PropertyValue pval = new PropertyValue();
-            // Property 100 is set to this map's class, so the new object starts in this class.
-            pval.PropertyDef = 100;
+            // The class property is set to this map's class, so the new object starts in this class.
+            pval.PropertyDef = (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass;
             pval.TypedValue.SetValue(MFDataType.MFDatatypeLookup, ClassID);
             pvals.Add(-1, pval);
 

@@ -58,19 +58,19 @@ namespace Jalnodex.MFCalendar
         }
 
         /// <summary>
-        /// Items lacking property 38 or 39 are skipped without change.
+        /// Items lacking the workflow or state property are skipped without change.
         /// </summary>
         public void ApplyStyle(MFCalendarItem item)
         {
-            int workflowID = item.Properties.IndexOf(38);
-            int stateID = item.Properties.IndexOf(39);
+            int workflowIndex = item.Properties.IndexOf((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefWorkflow);
+            int stateIndex = item.Properties.IndexOf((int)MFBuiltInPropertyDef.MFBuiltInPropertyDefState);
 
-            if (workflowID != -1 && stateID != -1)
+            if (workflowIndex != -1 && stateIndex != -1)
             {
                 // Both values are compared as lookup IDs, for example workflow 101 with state 5
                 // matches only Workflow 101 and State 5.
-                int wfid = item.Properties[workflowID].Value.GetLookupID();
-                int sid = item.Properties[stateID].Value.GetLookupID();
+                int wfid = item.Properties[workflowIndex].Value.GetLookupID();
+                int sid = item.Properties[stateIndex].Value.GetLookupID();
                 if (wfid == this.Workflow && sid == this.State)
                 {
                     if (ApplyText) item.ForeColor = Style.TextColor;
