@@ -268,7 +268,7 @@ namespace Jalnodex.MFCalendar
                 if (_maps.Count == 0 || !Active)
                     return 100;
                 else
-                    return (int)((double)_itemsLoaded / (double)_maps.Count * 100.0);
+                    return (int)((double)_itemsLoaded / _maps.Count * 100.0);
             }
         }
         [XmlIgnore]

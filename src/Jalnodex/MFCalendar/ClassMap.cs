@@ -1662,8 +1662,7 @@ namespace Jalnodex.MFCalendar
         private DateTime GetInitialDate(DateTime date)
         {
             // This returns the first day of the date's month, with the time dropped.
-            DateTime clVal = new DateTime(date.Year, date.Month, 1);
-            return clVal;
+            return new DateTime(date.Year, date.Month, 1);
         }
     }
 }

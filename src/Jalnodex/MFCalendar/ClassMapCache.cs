@@ -100,8 +100,7 @@ namespace Jalnodex.MFCalendar
 
 			// Buckets are whole months, so items outside the exact requested dates are filtered
 			// out here.
-			var results = objStartMapList.Values.Where(qry => ValidateDate(qry, param)).ToList();
-			return results;
+			return objStartMapList.Values.Where(qry => ValidateDate(qry, param)).ToList();
 		}
 
 		private void UpdateItemsToCache(DateTime date, MFObjectVersionAndProperties objVerAndProp)

@@ -46,7 +46,7 @@ namespace Jalnodex.MFCalendar
                 if (value == null)
                     throw new ArgumentException();
                 // Assigning the same vault reference again skips reloading.
-                if (!(_v == value))
+                if (_v != value)
                 {
                     _v = value;
                     loadClasses();

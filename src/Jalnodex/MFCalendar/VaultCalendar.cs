@@ -297,12 +297,9 @@ namespace Jalnodex.MFCalendar
         {
             IsLoading = true;
             DateTime start = Calendar.Days[0].Date;
-            DateTime end;
             // The scope ends one second before the day after the last visible day. A last day of 7
             // March gives an end of 7 March 23:59:59.
-            DateTime end2 = Calendar.Days[Calendar.Days.Length-1].Date;
-            end2 = end2.AddDays(1);
-            end = end2.AddSeconds(-1);
+            DateTime end = Calendar.Days[Calendar.Days.Length-1].Date.AddDays(1).AddSeconds(-1);
             foreach (CalendarView view in _views)
             {
                 view.SetScope(start, end, Filter);
@@ -947,8 +944,7 @@ namespace Jalnodex.MFCalendar
 
         private void CalendarItemDatesChanged(object sender, CalendarItemEventArgs e)
         {
-            // The calendar's item type is cast to MFCalendarItem through object.
-            var calItem = (MFCalendarItem)(object)e.Item;
+            var calItem = (MFCalendarItem)e.Item;
             // Dragging or resizing an item writes its new dates back to the vault through its
             // class map.
             calItem.ClassMap.SaveDates(calItem);
