@@ -442,17 +442,17 @@ namespace Jalnodex.MFCalendar
     {
       if (e.NewItems != null)
       {
-        foreach (BreakdownValue oldbv in e.NewItems)
+        foreach (BreakdownValue newbv in e.NewItems)
         {
-          oldbv.BreakdownProperty = this;
-          oldbv.PropertyChanged += BreakdownValueChanged;
+          newbv.BreakdownProperty = this;
+          newbv.PropertyChanged += BreakdownValueChanged;
         }
       }
       if (e.OldItems != null)
       {
-        foreach (BreakdownValue newbv in e.OldItems)
+        foreach (BreakdownValue oldbv in e.OldItems)
         {
-          newbv.PropertyChanged -= BreakdownValueChanged;
+          oldbv.PropertyChanged -= BreakdownValueChanged;
         }
       }
       OnPropertyChanged("BreakdownValues");

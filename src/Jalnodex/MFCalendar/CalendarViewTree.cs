@@ -950,9 +950,9 @@ namespace Jalnodex.MFCalendar
 
             _nodeViewMenu.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem deteteMenuItem = new ToolStripMenuItem("Delete");
-            deteteMenuItem.Click += DeleteViewMenuItemClick;
-            _nodeViewMenu.Items.Add(deteteMenuItem);
+            ToolStripMenuItem deleteMenuItem = new ToolStripMenuItem("Delete");
+            deleteMenuItem.Click += DeleteViewMenuItemClick;
+            _nodeViewMenu.Items.Add(deleteMenuItem);
         }
 
         private void initMapNodeMenu()
@@ -976,9 +976,9 @@ namespace Jalnodex.MFCalendar
 
             _nodeMapMenu.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem deletemMenuItem = new ToolStripMenuItem("Delete");
-            deletemMenuItem.Click += DeleteMapMenuItemClick;
-            _nodeMapMenu.Items.Add(deletemMenuItem);
+            ToolStripMenuItem deleteMenuItem = new ToolStripMenuItem("Delete");
+            deleteMenuItem.Click += DeleteMapMenuItemClick;
+            _nodeMapMenu.Items.Add(deleteMenuItem);
         }
 
         private void initPropertyMenu()
@@ -1034,9 +1034,9 @@ namespace Jalnodex.MFCalendar
 
             _nodePropertyMenu.Items.Add(new ToolStripSeparator());
 
-            ToolStripMenuItem deteteMenuItem = new ToolStripMenuItem("Delete");
-            deteteMenuItem.Click += DeletePropertyMenuItemClick;
-            _nodePropertyMenu.Items.Add(deteteMenuItem);
+            ToolStripMenuItem deleteMenuItem = new ToolStripMenuItem("Delete");
+            deleteMenuItem.Click += DeletePropertyMenuItemClick;
+            _nodePropertyMenu.Items.Add(deleteMenuItem);
         }
 
         private void initValueMenu()

@@ -7,7 +7,7 @@ using CyviRelAPI;
 
 namespace Jalnodex.MFCalendar
 {
-	// A class that binds M-Files data into the CalenderItem class of the Calendar panel
+	// A class that binds M-Files data into the CalendarItem class of the Calendar panel
 	public class MFCalendarItem : CalendarItem
 	{
 		/// <summary>
