@@ -1066,11 +1066,11 @@ namespace Jalnodex.MFCalendar
             info.SetObjectType(ObjTypeID, true);
 
             PropertyValues pvals = new PropertyValues();
-            PropertyValue pval = new PropertyValue();
+            PropertyValue classValue = new PropertyValue();
             // The class property is set to this map's class, so the new object starts in this class.
-            pval.PropertyDef = (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass;
-            pval.TypedValue.SetValue(MFDataType.MFDatatypeLookup, ClassID);
-            pvals.Add(-1, pval);
+            classValue.PropertyDef = (int)MFBuiltInPropertyDef.MFBuiltInPropertyDefClass;
+            classValue.TypedValue.SetValue(MFDataType.MFDatatypeLookup, ClassID);
+            pvals.Add(-1, classValue);
 
             if (this.Calendar.SelectedElementStart != null)
             {
@@ -1088,32 +1088,32 @@ namespace Jalnodex.MFCalendar
                     edate = this.Calendar.SelectedElementStart.Date;
                 }
 
-                PropertyValue pval2 = new PropertyValue();
-                pval2.PropertyDef = StartDatePropertyDefID;
-                pval2.TypedValue.SetValue(MFDataType.MFDatatypeDate, sdate);
-                pvals.Add(-1, pval2);
+                PropertyValue startDateValue = new PropertyValue();
+                startDateValue.PropertyDef = StartDatePropertyDefID;
+                startDateValue.TypedValue.SetValue(MFDataType.MFDatatypeDate, sdate);
+                pvals.Add(-1, startDateValue);
 
                 // The times are filled in only for timed maps in a view that shows hours, when the
                 // selection does not start at midnight. The end time is the selected end plus one
                 // time-scale slot.
                 if (this.CanBeTimed && this.Calendar.DaysMode != CalendarDaysMode.FullDay && sdate.Hour != 0)
                 {
-                    PropertyValue pval3 = new PropertyValue();
-                    pval3.PropertyDef = StartTimePropertyDefID;
-                    pval3.TypedValue.SetValue(MFDataType.MFDatatypeTime, sdate);
-                    pvals.Add(-1, pval3);
+                    PropertyValue startTimeValue = new PropertyValue();
+                    startTimeValue.PropertyDef = StartTimePropertyDefID;
+                    startTimeValue.TypedValue.SetValue(MFDataType.MFDatatypeTime, sdate);
+                    pvals.Add(-1, startTimeValue);
 
-                    PropertyValue pval4 = new PropertyValue();
-                    pval4.PropertyDef = EndTimePropertyDefID;
-                    pval4.TypedValue.SetValue(MFDataType.MFDatatypeTime, edate.AddMinutes((int)this.Calendar.TimeScale));
-                    pvals.Add(-1, pval4);
+                    PropertyValue endTimeValue = new PropertyValue();
+                    endTimeValue.PropertyDef = EndTimePropertyDefID;
+                    endTimeValue.TypedValue.SetValue(MFDataType.MFDatatypeTime, edate.AddMinutes((int)this.Calendar.TimeScale));
+                    pvals.Add(-1, endTimeValue);
                 }
                 if (this.CanSpanMultipleDays)
                 {
-                    PropertyValue pval5 = new PropertyValue();
-                    pval5.PropertyDef = EndDatePropertyDefID;
-                    pval5.TypedValue.SetValue(MFDataType.MFDatatypeDate, edate);
-                    pvals.Add(-1, pval5);
+                    PropertyValue endDateValue = new PropertyValue();
+                    endDateValue.PropertyDef = EndDatePropertyDefID;
+                    endDateValue.TypedValue.SetValue(MFDataType.MFDatatypeDate, edate);
+                    pvals.Add(-1, endDateValue);
                 }
             }
 

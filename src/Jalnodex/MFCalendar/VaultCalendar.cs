@@ -571,11 +571,11 @@ namespace Jalnodex.MFCalendar
             }
 
             MFNamedValueType vType = common ? MFNamedValueType.MFUserDefinedCommonValue : MFNamedValueType.MFUserDefinedValue;
-            var s2 = Vault.NamedValueStorageOperations.GetNamedValues(vType, ViewKey);
+            var stored = Vault.NamedValueStorageOperations.GetNamedValues(vType, ViewKey);
             // This pads up to the number of names already stored, so stale higher-indexed entries
             // get overwritten with "". With 2 views serialized and 5 stored names, "2", "3" and
             // "4" become "".
-            for (; i < s2.Names.Count; i++)
+            for (; i < stored.Names.Count; i++)
             {
                 vals[i.ToString()] = "";
             }
