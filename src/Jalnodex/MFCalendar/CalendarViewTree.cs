@@ -793,11 +793,8 @@ namespace Jalnodex.MFCalendar
             int index = p.ClassMap.BreakdownProperties.IndexOf(p) + 1;
             node.Text = index.ToString() + ". " + p.Name;
             if (node.Checked != p.Active) node.Checked = p.Active;
-            // Bold marks a property whose values apply styles. The font is rebuilt on each update,
-            // and the one it replaces is disposed.
-            Font oldFont = node.NodeFont;
-            node.NodeFont = new Font(this.Font, p.ApplyStyles ? FontStyle.Bold : 0);
-            if (oldFont != null) oldFont.Dispose();
+            // Bold marks a property whose values apply styles. The font is rebuilt on each update.
+            setNodeFont(node, p.ApplyStyles);
                 
             string iconKey = "filter";
             node.ImageKey = iconKey;
@@ -858,10 +855,8 @@ namespace Jalnodex.MFCalendar
             BreakdownValue v = (BreakdownValue)node.Tag;
             node.Text = v.Name;
             if (node.Checked != v.Active) node.Checked = v.Active;
-            // Bold marks a value with Persist set. The font it replaces is disposed.
-            Font oldFont = node.NodeFont;
-            node.NodeFont = new Font(this.Font, v.Persist ? FontStyle.Bold : 0);
-            if (oldFont != null) oldFont.Dispose();
+            // Bold marks a value with Persist set.
+            setNodeFont(node, v.Persist);
             ClassMap m = v.BreakdownProperty.ClassMap;
             string nodeImageKey = "property";
             // The key is unique per map, property and value, e.g. MapID 5, PropertyID 12 and value
@@ -882,6 +877,17 @@ namespace Jalnodex.MFCalendar
             node.ImageKey = nodeImageKey;
             node.SelectedImageKey = nodeImageKey;
             node.StateImageKey = nodeImageKey;
+        }
+
+        /// <summary>
+        /// Gives the node a new bold or regular copy of the tree's font and disposes the one it
+        /// replaces.
+        /// </summary>
+        private void setNodeFont(TreeNode node, bool bold)
+        {
+            Font oldFont = node.NodeFont;
+            node.NodeFont = new Font(this.Font, bold ? FontStyle.Bold : 0);
+            if (oldFont != null) oldFont.Dispose();
         }
 
         private bool removeBreakdownValueNode(BreakdownValue breakdownValue)

@@ -138,13 +138,7 @@ namespace Jalnodex.MFCalendar
 	
 		public bool IsDataAvailable(FilterParam param)
 		{
-			for (int i = 0; i <= GetMonthDiff(param.StartDate, param.EndDate); i++)
-			{
-				DateTime month = param.StartDate.AddMonths(i);
-				if (!IsDataAvailable(month, month))
-					return false;
-			}
-			return true;
+			return Months(param.StartDate, param.EndDate).All(month => IsDataAvailable(month, month));
 		}
 
 		public bool IsDataAvailable(DateTime startDate, DateTime endDate)
@@ -164,12 +158,16 @@ namespace Jalnodex.MFCalendar
 		/// </summary>
 		private IEnumerable<DateTime> HeldMonths(MFObjectVersionAndProperties item)
 		{
-			for (int i = 0; i <= (item.EndDate.HasValue ? GetMonthDiff(item.StartDate, item.EndDate.Value) : 0); i++)
-			{
-				DateTime month = item.StartDate.AddMonths(i);
-				if (IsDataAvailable(month, month))
-					yield return month;
-			}
+			return Months(item.StartDate, item.EndDate ?? item.StartDate).Where(month => IsDataAvailable(month, month));
+		}
+
+		/// <summary>
+		/// The start and each following month, GetMonthDiff months in all after the start.
+		/// </summary>
+		private IEnumerable<DateTime> Months(DateTime startDate, DateTime endDate)
+		{
+			for (int i = 0; i <= GetMonthDiff(startDate, endDate); i++)
+				yield return startDate.AddMonths(i);
 		}
 
 		public void ClearCache()
