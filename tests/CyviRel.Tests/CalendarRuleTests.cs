@@ -93,13 +93,21 @@ namespace CyviRel.Tests
             Assert.Contains("property:1001 LessThanOrEqual Date:2027-01-31", filter);
             Assert.Contains("property:100 Equal Lookup:1", filter);
 
-            // A held last month moves the end to the last day of the month before.
-            bool loaded = false;
-            map.ItemsChanged += (s, e) => loaded = true;
+            // A held last month moves the end to the last day of the month before. April has no
+            // meetings, so once the map shows none, its April search is done and held; an earlier
+            // load that finishes late still shows December's.
             map.SetScope(new DateTime(2027, 4, 1), new DateTime(2027, 4, 30), map.BaseFilter);
-            WaitFor(() => loaded);
-            map.SetScope(new DateTime(2027, 3, 1), new DateTime(2027, 4, 30), map.BaseFilter);
-            Assert.Contains("property:1001 LessThanOrEqual Date:2027-03-31", map.Filter.GetAsExportedSearchString(MFSearchFlags.MFSearchFlagNone));
+            WaitFor(() => map.Items.Count == 0);
+            // The map's own search waits for the cache lock, held here, so the filter is read
+            // before the months it searches are filed.
+            string narrowed = null;
+            new ClassMapCache().GetOrAdd(new FilterParam(new DateTime(2027, 3, 1), new DateTime(2027, 3, 31), "", true), () =>
+            {
+                map.SetScope(new DateTime(2027, 3, 1), new DateTime(2027, 4, 30), map.BaseFilter);
+                narrowed = map.Filter.GetAsExportedSearchString(MFSearchFlags.MFSearchFlagNone);
+                return new Collection<MFObjectVersionAndProperties>();
+            });
+            Assert.Contains("property:1001 LessThanOrEqual Date:2027-03-31", narrowed);
             Assert.Contains("status:Deleted Equal Boolean:false", filter);
         }
 
